@@ -1,0 +1,169 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using General;
+
+namespace BingoMain{
+	public class BingoCardHighlighting : MonoBehaviour {
+
+		private static int indexOfTheArray=0;
+		private static int[] BallGeneratedArray = new int[75];
+		private static int theBallGenerated;
+		GameObject MatchedLine;
+		MatchedLineCrossing offlineMatchingScript;
+		MpPatternMatching multiplayerMatchingScript;
+		string automaticButtonDaub;
+		ArrayList clickedButtons;
+		ArrayList OpponetUserclickedButtons;
+
+		void Start () {
+			clickedButtons = new ArrayList ();
+			OpponetUserclickedButtons = new ArrayList ();
+			if (GameControllerScript.gameController.multiPlayerGame) {
+				MatchedLine = GameObject.FindGameObjectWithTag ("MatchedLine"); //for calling matched script
+				multiplayerMatchingScript = MatchedLine.GetComponent<MpPatternMatching> (); //getting the component of matching script
+			} else {
+				MatchedLine = GameObject.FindGameObjectWithTag ("MatchedLine"); //for calling matched script
+				offlineMatchingScript = MatchedLine.GetComponent<MatchedLineCrossing> (); //getting the component of matching script
+			}
+		}
+
+		//To reassign the values of static variables while restarting the game
+		public static void CallingFromRestartToNumberhighlighting(){
+			theBallGenerated=0;
+			indexOfTheArray = 0;
+
+			GameControllerScript.gameController.listOne.Clear();
+			GameControllerScript.gameController.nonBingoCardNumbers.Clear();
+			GameControllerScript.gameController.container.Clear();
+
+		}
+
+		public void GeneratedNumber(int receivedNumber){
+
+			theBallGenerated = receivedNumber;
+			BallGeneratedArray [indexOfTheArray] = theBallGenerated;
+			indexOfTheArray++;
+
+
+		}
+
+		//to recieve the Gameobject that is clicked
+		public void ToKnowClick(Button TheButtonClicked){//when button is pressed
+
+			string TheButtonClickedString = TheButtonClicked.name;// used to get the name of the button and store it in a variable
+			string TheButtonClickedStringTransform = TheButtonClicked.transform.parent.name;// used to get the name of the parent of the button and store it in a variable
+			//getting  the buttons that are clicked using GameObject.Find and  inside the find function concatinating the parent name of the buttonbelongs to and button name
+			GameObject TheButtonFound = GameObject.Find(TheButtonClickedStringTransform + TheButtonClickedString);//Find function is used to find the GameObject with the chose name
+			string TheTextInsideClickedButton = TheButtonFound.GetComponentInChildren<Text> ().text;//getting the text from the clicked button
+
+
+			Animator anim = (TheButtonFound.transform.GetChild (1).GetComponent<Animator>());
+			anim.enabled = false;
+
+			Component[] TextComponent = TheButtonFound.GetComponentsInChildren (typeof(Text));
+			int CurrentClickButton = int.Parse (TheTextInsideClickedButton);
+			for(int j=0;j<indexOfTheArray;j++)
+			{
+				if (CurrentClickButton == BallGeneratedArray [j]) {
+					clickedButtons.Add (TheButtonFound.name);
+
+					if(GameControllerScript.gameController.multiPlayerGame && !MultiplayerManager.Instance.isRandomPlayerMode){
+						MultiplayerManager.Instance.SendDaubInformation(TheButtonClickedString);
+					}
+						
+					GameControllerScript.gameController.PlaySoundEffects (GameControllerScript.AudioEffect.CardNumSelect);
+
+					if (clickedButtons.Count > 1) {
+						GameObject.Find (clickedButtons [clickedButtons.Count - 2].ToString() + "HighLight").GetComponent<Animator> ().Play ("BombIdle");
+					}
+
+					GameObject.Find (TheButtonClickedString + "HighLight").GetComponent<Image> ().enabled = true;
+					GameObject.Find (TheButtonClickedString + "HighLight").GetComponent<Animator> ().Play ("BombAnim");
+
+						TheButtonFound.GetComponent<Button> ().interactable = false;//Used to make the interactable property of buttons component in UI to off,which helps to disable clicking the button again
+
+					foreach (Text textColor in TextComponent) {
+						textColor.GetComponent<Text> ().enabled = false;//Used to disable the text component which is used to make the text pressed color to blank 
+					}
+
+					if (GameControllerScript.gameController.multiPlayerGame) {
+						multiplayerMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedStringTransform);
+					} else {
+						offlineMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedStringTransform);
+					}
+
+				}
+			}
+
+		}
+
+		public void OppPlayerDaub(string btn){
+
+			string i="OppCardParent";
+			string j="OpponentCardBingoCard";
+			string k=i+"/"+j;
+
+			GameObject b = GameObject.Find (j);
+
+			string CONCATBTNOPP = "Opp" + btn;
+
+			string l=k+"/"+CONCATBTNOPP;
+
+			GameObject a = GameObject.Find (l);
+
+			GameObject.Find(l+"/OppHighLight").GetComponent<Image>().enabled = true;
+			GameObject.Find(l+"/OppHighLight").GetComponent<Animator>().Play("BombAnim");
+
+			a.GetComponentInChildren<Text> ().enabled = false;
+
+		}
+
+		public void SimulationPlayerAutomaticDaub(int numOnBall){
+
+			foreach(int ele in GameControllerScript.gameController.opponentPlayerCardList){
+				if(ele == numOnBall){
+
+					string i="OppCardParent";
+					string j="OpponentCardBingoCard";
+					string k=i+"/"+j;
+
+					GameObject b = GameObject.Find (j);
+
+
+					Component[] AllChild = b.GetComponentsInChildren (typeof(Button));
+
+					foreach(Component child in AllChild){
+						if(child.GetComponentInChildren<Text>().text == numOnBall.ToString()){
+
+							if(child.name != "Button38"){
+
+								OpponetUserclickedButtons.Add (child.name);
+
+								if (OpponetUserclickedButtons.Count > 1) {
+									Debug.Log (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "OppHighLight");
+									GameObject.Find (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "OppHighLight").GetComponent<Animator> ().Play ("BarrelIdle");
+								}
+
+								GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.MpOpponentDaubAudio);
+								child.transform.GetChild (0).GetComponent<Image>().enabled = true;
+								child.transform.GetChild (0).GetComponent<Animator> ().Play ("BombAnim");
+
+								child.transform.GetChild(1).GetComponentInChildren<Text>().enabled = false;
+								automaticButtonDaub = child.name;
+							}
+						}
+					}
+
+					GameObject mp = GameObject.FindGameObjectWithTag ("MatchedLine"); //for calling matched script
+					MpPatternMatching matchScript = mp.GetComponent<MpPatternMatching> ();
+					matchScript.GettingButtonNameAndItsParent (automaticButtonDaub,j);
+				}
+
+			}
+
+		}
+
+	}
+
+}

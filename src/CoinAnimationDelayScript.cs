@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+
+public class CoinAnimationDelayScript : MonoBehaviour 
+{
+	public Animator coinRotateAnimator;
+
+	// Use this for initialization
+	void Start () 
+	{
+		StartCoroutine (CoinRotate ());
+	}
+	void OnEnable ()
+	{
+		StartCoroutine (CoinRotate ());
+	}
+	void RepeateCoroutine()
+	{
+		StartCoroutine (CoinRotate ());
+	}
+
+	//delay..
+	IEnumerator CoinRotate()
+	{
+		coinRotateAnimator.Play ("CoinRotateAnim");
+		yield return new WaitForSeconds (7);
+		RepeateCoroutine ();
+	}
+}//class..

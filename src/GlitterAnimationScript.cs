@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class GlitterAnimationScript : MonoBehaviour 
+{
+	
+	public GameObject[] gliterObject;
+	private int lastRandomNum;
+	private int currentRandomNum;
+
+	// Use this for initialization
+	void Start () 
+	{
+		StartCoroutine(GlitterFunction());
+	}
+
+	IEnumerator GlitterFunction ()
+	{
+		int index = RandomNumGenerator();
+		gliterObject[index].SetActive(true);
+		yield return new WaitForSeconds(3f);
+		gliterObject[index].SetActive(false);
+		StartCoroutine(GlitterFunction());
+	}
+
+	int RandomNumGenerator()
+	{
+		int temp= Random.Range(0,3);
+		if(lastRandomNum == temp)
+		{
+			return RandomNumGenerator();
+		}
+
+		lastRandomNum = temp;
+		currentRandomNum = temp;
+		return temp;
+	}
+}
