@@ -53,8 +53,8 @@ namespace BingoMain{
 
 			string TheButtonClickedString = TheButtonClicked.name;// used to get the name of the button and store it in a variable
 			string TheButtonClickedStringTransform = TheButtonClicked.transform.parent.name;// used to get the name of the parent of the button and store it in a variable
-			//getting  the buttons that are clicked using GameObject.Find and  inside the find function concatinating the parent name of the buttonbelongs to and button name
-			GameObject TheButtonFound = GameObject.Find(TheButtonClickedStringTransform + TheButtonClickedString);//Find function is used to find the GameObject with the chose name
+			//getting  the buttons that are clicked using GameObject.Find with the path of the parent name of the buttonbelongs to and button name
+			GameObject TheButtonFound = GameObject.Find(TheButtonClickedStringTransform + "/" + TheButtonClickedString);//Find function is used to find the GameObject with the chose name
 			string TheTextInsideClickedButton = TheButtonFound.GetComponentInChildren<Text> ().text;//getting the text from the clicked button
 
 
@@ -75,11 +75,11 @@ namespace BingoMain{
 					GameControllerScript.gameController.PlaySoundEffects (GameControllerScript.AudioEffect.CardNumSelect);
 
 					if (clickedButtons.Count > 1) {
-						GameObject.Find (clickedButtons [clickedButtons.Count - 2].ToString() + "HighLight").GetComponent<Animator> ().Play ("BombIdle");
+						GameObject.Find (clickedButtons [clickedButtons.Count - 2].ToString() + "/HighLight").GetComponent<Animator> ().Play ("BombIdle");
 					}
 
-					GameObject.Find (TheButtonClickedString + "HighLight").GetComponent<Image> ().enabled = true;
-					GameObject.Find (TheButtonClickedString + "HighLight").GetComponent<Animator> ().Play ("BombAnim");
+					GameObject.Find (TheButtonClickedString + "/HighLight").GetComponent<Image> ().enabled = true;
+					GameObject.Find (TheButtonClickedString + "/HighLight").GetComponent<Animator> ().Play ("BombAnim");
 
 						TheButtonFound.GetComponent<Button> ().interactable = false;//Used to make the interactable property of buttons component in UI to off,which helps to disable clicking the button again
 
@@ -142,7 +142,7 @@ namespace BingoMain{
 
 								if (OpponetUserclickedButtons.Count > 1) {
 									Debug.Log (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "OppHighLight");
-									GameObject.Find (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "OppHighLight").GetComponent<Animator> ().Play ("BarrelIdle");
+									GameObject.Find (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "/OppHighLight").GetComponent<Animator> ().Play ("BarrelIdle");
 								}
 
 								GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.MpOpponentDaubAudio);

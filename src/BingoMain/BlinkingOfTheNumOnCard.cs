@@ -29,7 +29,7 @@ namespace BingoMain{
 						foreach(Component child in AllChild){
 							if(child.GetComponentInChildren<Text>().text==numberOnTheBall){
 
-								GameObject b = GameObject.Find ("BingoCard"+j+child.name);
+								GameObject b = GameObject.Find ("BingoCard"+j+"/"+child.name);
 
 								GameObject a = b.transform.GetChild (1).gameObject;
 								Animator anim = a.GetComponent<Animator> ();
@@ -68,7 +68,7 @@ namespace BingoMain{
 						if(child.GetComponentInChildren<Text>().text==numberOnTheBall){
 
 							Debug.Log("BLINKING CALLING");
-							GameObject b = GameObject.Find ("BingoCard"+j+child.name);
+							GameObject b = GameObject.Find ("BingoCard"+j+"/"+child.name);
 
 							GameObject aa = b.transform.GetChild (1).gameObject;
 							Animator anim =aa.GetComponent<Animator> ();

@@ -77,8 +77,8 @@ namespace BingoMain
 
             if (panel.name == "Panel")
             {
-                RectTransform temp1 = panel.GetComponent<RectTransform>();
-                temp1.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                RectTransform temp0 = panel.GetComponent<RectTransform>();
+                temp0.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
             }
             else
             {

@@ -293,7 +293,7 @@ namespace BingoMain
                                                 if (Tempbutton10 == ("Button" + suffix))
                                                 {
 
-                                                    GameObject RowGreenBar = GameObject.Find(buttonParent + "HorizontalBar" + change);
+                                                    GameObject RowGreenBar = GameObject.Find(buttonParent + "/HorizontalBar" + change);
 
                                                     Debug.Log("NameOfTheGameObject" + RowGreenBar);
                                                     bingoCount = bingoCount + 1;
@@ -374,7 +374,7 @@ namespace BingoMain
                                                 if (Tempbutton10 == ("Button" + suffix))
                                                 {
 
-                                                    GameObject VerticalGreenBar = GameObject.Find(buttonParent + "VerticalBar" + change);
+                                                    GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + change);
                                                     bingoCount = bingoCount + 1;
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
 
@@ -444,7 +444,7 @@ namespace BingoMain
 
                                                 if (Tempbutton10 == ("Button" + suffix))
                                                 {
-                                                    GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "CrossBarRight");
+                                                    GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarRight");
                                                     bingoCount = bingoCount + 1;
 
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
@@ -514,7 +514,7 @@ namespace BingoMain
 
                                                 if (Tempbutton10 == ("Button" + suffix))
                                                 {
-                                                    GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "CrossBarLeft");
+                                                    GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                     bingoCount = bingoCount + 1;
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                                                     GameObject Ref1 = GameObject.Find(buttonParent);
@@ -577,7 +577,7 @@ namespace BingoMain
                                         if (Tempbutton9 == ("Button" + suffix))
                                         {
 
-                                            GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "4Corners");
+                                            GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "/4Corners");
                                             bingoCount = bingoCount + 1;
                                             MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                                             GameObject Ref2 = GameObject.Find(buttonParent);

@@ -1,0 +1,71 @@
+// Test support: one start of the game through the host's scenes, with its own data folder, as a new
+// process would have it (the scripts' static fields back at their first values).
+using System;
+using System.IO;
+using System.Reflection;
+using BingoHost;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	public sealed class Game : IDisposable
+	{
+		public readonly StringWriter Output = new StringWriter();
+		public readonly string DataPath;
+		public GameHost Host { get; private set; }
+
+		public Game(string dataPath = null)
+		{
+			DataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "bingo-test-" + Guid.NewGuid().ToString("N"));
+			Start();
+		}
+
+		/// <summary>A new start of the game on the same data folder.</summary>
+		public void Start()
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataPath);
+			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "7");
+			ResetStatics(typeof(GlobalVariables).Assembly);
+			UnityEngine.Random.InitState(7);
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			Console.SetOut(Output);
+			Host = new GameHost(Output);
+			Host.Start();
+		}
+
+		static void ResetStatics(Assembly assembly)
+		{
+			foreach (Type type in assembly.GetTypes())
+			{
+				if (type.ContainsGenericParameters) continue;
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				type.TypeInitializer?.Invoke(null, null);
+			}
+		}
+
+		public void Run(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
+
+		public void Wait(float seconds) => Host.Wait(seconds);
+
+		public GameObject Find(string path) => GameObject.Find(path);
+
+		public T Find<T>(string path) => GameObject.Find(path).GetComponent<T>();
+
+		/// <summary>What the game printed since the last call.</summary>
+		public string TakeOutput()
+		{
+			string text = Output.ToString();
+			Output.GetStringBuilder().Clear();
+			return text;
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(DataPath, true); } catch (IOException) { }
+		}
+	}
+}
