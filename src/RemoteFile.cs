@@ -1,5 +1,6 @@
 /*
- * Downloads one remote file with WWW and writes it to a local path. gDownloadIsRunning is true
+ * Downloads one remote file with WWW and writes it to a local path, unless a copy is already
+ * there. gDownloadIsRunning is true
  * while Download runs. A failed download raises OnTriggerCheckForDataConnectionExist, and a
  * download that makes no progress for stallSeconds raises OnTriggerCheckIfLowInternetOccurs once
  * and goes on waiting.
@@ -33,6 +34,9 @@ public class RemoteFile
 
 	public IEnumerator Download ()
 	{
+		if (File.Exists (localFile)) {
+			yield break;
+		}
 		gDownloadIsRunning = true;
 		WWW www = new WWW (remoteUrl);
 		float lastProgress = 0f;
