@@ -38,7 +38,7 @@ namespace BingoHost
 			sample.AddComponent<BingoCountOnEachCard>().bingoType = bingoType;
 			for (int i = 0; i < 25; i++)
 			{
-				Button cell = Btn("Button", sample, null, null);
+				Button cell = Obj<Button>("Button", sample);
 				cell.onClick.AddPersistentListener(highlighting, "ToKnowClick", cell);
 				cell.interactable = i != 12;
 				Image daub = Obj<Image>("HighLight", cell.gameObject);

@@ -64,6 +64,7 @@ namespace BingoHost
 			menu.signInAlertScreen = Obj("SignInAlert", canvasObject, active: false);
 			Label("AlertmsgText", menu.signInAlertScreen, "Authentication is required. You need to sign in to your Google Account.");
 			Btn("CloseButton", menu.signInAlertScreen, menu, "CloseSignInAlertScreen");
+			BuildMenuLobby();
 
 			menu.AlertWindow = Obj("CoinAlertScreen", canvasObject, active: false);
 			menu.alertMsgText = Label("AlertMsgText", menu.AlertWindow).gameObject;

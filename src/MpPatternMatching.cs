@@ -197,7 +197,7 @@ public class MpPatternMatching : MonoBehaviour
                                         {
                                             if (name5 == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "HorizontalBar" + stringHorizontalLineCross);
+                                                GameObject OBJECT = GameObject.Find(buttonParent + "/HorizontalBar" + stringHorizontalLineCross);
                                                 Debug.Log("NameOfTheGameObject" + OBJECT);
                                                 bingoCount++;
 
@@ -273,7 +273,7 @@ public class MpPatternMatching : MonoBehaviour
                                         {
                                             if (name4 == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "VerticalBar" + stringVerticalLineCross);
+                                                GameObject OBJECT = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
                                                 bingoCount++;
 
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
@@ -350,7 +350,7 @@ public class MpPatternMatching : MonoBehaviour
                                         {
                                             if (name4 == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "CrossBarRight");
+                                                GameObject OBJECT = GameObject.Find(buttonParent + "/CrossBarRight");
                                                 bingoCount++;
 
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
@@ -424,7 +424,7 @@ public class MpPatternMatching : MonoBehaviour
                                         {
                                             if (name4 == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "CrossBarLeft");
+                                                GameObject OBJECT = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                 bingoCount++;
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
@@ -492,7 +492,7 @@ public class MpPatternMatching : MonoBehaviour
                                 {
                                     if (name3 == "Button" + suffix)
                                     {
-                                        GameObject OBJECT = GameObject.Find(buttonParent + "4Corners");
+                                        GameObject OBJECT = GameObject.Find(buttonParent + "/4Corners");
                                         bingoCount++;
                                         MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                         GameObject BingoCountObject = GameObject.Find(buttonParent);

@@ -14,6 +14,7 @@ using LitJson;
 public class MpUsernameMapping : MonoBehaviour
 {
 	public OpponentUserList data;
+	public string profileUrl = "http://192.168.0.114/projects/piratebingo/randomuser.json";
 	private string profileImage;
 
 	// Use this for initialization
@@ -25,7 +26,6 @@ public class MpUsernameMapping : MonoBehaviour
 	public void LoadRandomProfileData (GameObject img)
 	{
 
-		string profileUrl = "http://192.168.0.114/projects/piratebingo/randomuser.json";
 		WWW www = new WWW (profileUrl);
 		StartCoroutine (WaitForRequest (www));
 	}

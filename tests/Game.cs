@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using BingoHost;
 using UnityEngine;
 using Xunit;
@@ -43,7 +44,13 @@ namespace Tests
 				if (type.ContainsGenericParameters) continue;
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				type.TypeInitializer?.Invoke(null, null);
+				// Invoking TypeInitializer through reflection does not run it again; a call from emitted code does.
+				if (type.TypeInitializer == null) continue;
+				var rerun = new DynamicMethod("RerunTypeInitializer", null, null, type.Module, true);
+				ILGenerator il = rerun.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				rerun.Invoke(null, null);
 			}
 		}
 

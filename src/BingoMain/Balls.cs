@@ -100,7 +100,7 @@ namespace BingoMain
                     yield return new WaitForSeconds(ballAnimationScript.gapTime);
                     BlinkingOfTheNumOnCard ReferenceForBlinkingOftheNum = new BlinkingOfTheNumOnCard();
                     ReferenceForBlinkingOftheNum.GeneratedBall(randomNumberOnTheBall);
-                    if (i == 30)
+                    if (i == 29)
                     {
                         ballsOver = true;
                         break;

@@ -81,7 +81,7 @@ namespace GameScene
 				BingoWinFunction(card.GetComponent<BingoCountOnEachCard>().finalBingoCount);
 			}
 
-			TotalWinningCalculation(BingoCount);
+			TotalWinningCalculation(finalWinCoins);
 		}
 
 		public void BingoWinFunction(int count)

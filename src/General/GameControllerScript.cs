@@ -385,6 +385,10 @@ namespace General
 						rewardRewardLoadingScreenObject.SetActive (false);
 						isRewardLoadingScreenEnabled = false;
 					}
+					else if(isDailyBonusScreenEnabled)
+					{
+						// DailyBonusScript closes its own window on the same back press.
+					}
 					else if(isFBLikeUsWindowEnabled)
 					{
 						isPaused = false;

@@ -538,7 +538,7 @@ namespace MenuScene
                 PlayerPrefs.SetInt("DailyOnce", 0);
                 EnableDailyBonusWindow();
             }
-            if (DateTime.Now > myDate.AddDays(1))
+            if (DateTime.Now.Date > myDate.Date)
             {
                 PlayerPrefs.SetInt("DailyOnce", 1);
                 PlayerPrefs.DeleteKey("DailyOncePopUp");
