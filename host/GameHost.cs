@@ -119,7 +119,7 @@ namespace BingoHost
 		{
 			var line = new StringBuilder(new string(' ', depth * 2)).Append(go.name);
 			Text text = go.GetComponent<Text>();
-			if (text != null && text.enabled) line.Append(" \"").Append(text.text).Append('"');
+			if (text != null && text.enabled) line.Append(" \"").Append(text.text).Append('"').Append(text.color.Equals(Color.red) ? " red" : "");
 			Image image = go.GetComponent<Image>();
 			if (image != null && image.enabled && image.sprite != null && image.sprite.name != go.name) line.Append(" image=").Append(image.sprite.name);
 			Button button = go.GetComponent<Button>();
@@ -128,6 +128,9 @@ namespace BingoHost
 			if (slider != null) line.Append(" value=").Append(slider.value.ToString(CultureInfo.InvariantCulture));
 			Animator animator = go.GetComponent<Animator>();
 			if (animator != null && animator.PlayedState != null) line.Append(" anim=").Append(animator.PlayedState).Append(animator.enabled ? "" : " (stopped)");
+			if (animator != null && animator.enabled && animator.runtimeAnimatorController != null) line.Append(" controller=").Append(animator.runtimeAnimatorController.name);
+			AudioSource audio = go.GetComponent<AudioSource>();
+			if (audio != null && audio.LastOneShotClip != null) line.Append(" played=").Append(audio.LastOneShotClip.name);
 			output.WriteLine(line.ToString());
 			for (int i = 0; i < go.transform.childCount; i++)
 			{

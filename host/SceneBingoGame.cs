@@ -31,8 +31,9 @@ namespace BingoHost
 			Sprite[] bingoType = { Blank("Bingo"), Blank("DoubleBingo"), Blank("TripleBingo"), Blank("MegaBingo") };
 			BingoCardHighlighting highlighting = Obj<BingoCardHighlighting>("BingoCardHighlighting");
 
-			// The card template: 25 cells (child 0 the daub, child 1 the number; the free centre takes no tap),
-			// then the bars that light on a bingo.
+			// The card template: 25 cells (child 0 the daub, child 1 the number, named "Text" as Unity names a
+			// button's label, which HighLightingNumbers' first call looks up; the free centre takes no tap), then
+			// the bars that light on a bingo.
 			GameObject sample = Obj("BingoSampleCard", canvasObject, tag: "BingoCard");
 			sample.AddComponent<GeneratingBingoCards>();
 			sample.AddComponent<BingoCountOnEachCard>().bingoType = bingoType;

@@ -8,8 +8,9 @@ public class MpInternetConnectionManager : MonoBehaviour
 	bool connetionTimerStart;
 	float internetBufferTimer = 10;
 
-	private void Start()
+	private void OnEnable()
 	{
+		internetBufferTimer = 10;
 		randomTimerOffset = Random.Range(1, 5);
 		Debug.Log(" Random Offset " + randomTimerOffset);
 		connetionTimerStart = true;

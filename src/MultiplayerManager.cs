@@ -121,6 +121,8 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
     public void LeaveGame()
     {
         StopAllCoroutines();
+        BingoMain.BingoCardHighlighting.CallingFromRestartToNumberhighlighting();
+        BingoMain.GeneratingRandomBalls.CallingFromRestartToBalls();
         multiplayerGame = false;
         isInvitationSent = false;
         updateListener = null;

@@ -30,9 +30,11 @@ namespace Tests
 
 		static void Daub(Game game, int card, params int[] cells)
 		{
+			// Calls each number as a ball would, but the first, which the round called as it began.
 			foreach (int cell in cells)
 			{
-				game.Find<BingoCardHighlighting>("BingoCardHighlighting").GeneratedNumber(Number(game, card, cell));
+				if (Number(game, card, cell) != game.Find<Balls>("GamePlay").ballList[0])
+					game.Find<BingoCardHighlighting>("BingoCardHighlighting").GeneratedNumber(Number(game, card, cell));
 				game.Run("tap " + Cell(card, cell));
 			}
 		}

@@ -57,7 +57,7 @@ namespace GameScene
 
 			Invoke("RateUsMethod" , 0.3f);
 
-			if (GameObject.Find ("Ads") != null && (!PlayerPrefs.HasKey("InAppPurchaseStatus"))) {
+			if (GameObject.Find ("Ads") != null && (!PlayerPrefs.HasKey(InAppStatus.playerPrefInstance.inAppPurchaseStatusForAds))) {
 			
 				ad = GameObject.Find("Ads");
 				ad.GetComponent<GoogleMobileAdsDemoScript>().RequestInterstitial();

@@ -1,10 +1,11 @@
 /*
  * Stand-in for the mobile ads SDK (GoogleMobileAds.Api): the request builder, banner, interstitial,
- * native express and rewarded video ads with the members the game's scripts call. Loading succeeds
- * when the network is reachable and fails otherwise; showing raises opened then closed. Each ad
- * action prints one "[ads] ..." line.
+ * native express and rewarded video ads with the members the game's scripts call. Loading takes a
+ * second, as over a network, and succeeds when the network is reachable at its end, fails otherwise;
+ * showing raises opened then closed. Each ad action prints one "[ads] ..." line.
  */
 using System;
+using System.Collections;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -58,22 +59,26 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
         private readonly string kind;
-        private bool loaded;
+        private bool loaded, destroyed;
 
         protected StandInAd(string kind) { this.kind = kind; }
 
         public void LoadAd(AdRequest request)
         {
-            if (Application.internetReachability == NetworkReachability.NotReachable)
+            loaded = false;
+            AdLoading.After(1f, () =>
             {
-                loaded = false;
-                Print("failed to load (no network)");
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
-                return;
-            }
-            loaded = true;
-            Print("loaded");
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+                if (destroyed) return;
+                if (Application.internetReachability == NetworkReachability.NotReachable)
+                {
+                    Print("failed to load (no network)");
+                    OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
+                    return;
+                }
+                loaded = true;
+                Print("loaded");
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            });
         }
 
         public bool IsLoaded() { return loaded; }
@@ -81,6 +86,7 @@ namespace GoogleMobileAds.Api
         public void Destroy()
         {
             loaded = false;
+            destroyed = true;
             Print("destroyed");
         }
 
@@ -99,6 +105,28 @@ namespace GoogleMobileAds.Api
         protected void Print(string action)
         {
             Console.WriteLine("[ads] " + kind + " " + action);
+        }
+    }
+
+    // The loads' waiting, on a kept object of its own.
+    internal class AdLoading : MonoBehaviour
+    {
+        private static AdLoading runner;
+
+        internal static void After(float seconds, Action done)
+        {
+            if (runner == null)
+            {
+                runner = new GameObject("AdLoading").AddComponent<AdLoading>();
+                DontDestroyOnLoad(runner.gameObject);
+            }
+            runner.StartCoroutine(Wait(seconds, done));
+        }
+
+        private static IEnumerator Wait(float seconds, Action done)
+        {
+            yield return new WaitForSecondsRealtime(seconds);
+            done();
         }
     }
 
