@@ -3,11 +3,8 @@
 // the end-game panel, and on a canvas of their own (their opening turns the game canvas's raycaster off)
 // the winning screen and settings. The template card comes first: its Start resets the card statics before
 // GamePlay's Start deals the cards, and DragScript takes the last object tagged BingoCard as the last card.
-using System.Linq;
-using Audio;
 using BingoMain;
 using GameScene;
-using Settings;
 using UnityEngine;
 using UnityEngine.UI;
 using static BingoHost.Kit;
@@ -18,8 +15,6 @@ namespace BingoHost
 	{
 		static void BuildBingoGame()
 		{
-			foreach (string name in new[] { "Pop", "1stRoll", "2ndRoll", "3rdRoll", "4thRoll", "5thRoll", "Ball Disable", "BlinkingOfNumber" })
-				Resources.Register(name, Controller(name));
 			GameObject dot = Obj<Image>("DotImage").gameObject;
 			UnityPlayer.MakeAsset(dot);
 			Resources.Register("DotImage", dot);
@@ -31,30 +26,12 @@ namespace BingoHost
 			Sprite[] bingoType = { Blank("Bingo"), Blank("DoubleBingo"), Blank("TripleBingo"), Blank("MegaBingo") };
 			BingoCardHighlighting highlighting = Obj<BingoCardHighlighting>("BingoCardHighlighting");
 
-			// The card template: 25 cells (child 0 the daub, child 1 the number, named "Text" as Unity names a
-			// button's label, which HighLightingNumbers' first call looks up; the free centre takes no tap), then
-			// the bars that light on a bingo.
-			GameObject sample = Obj("BingoSampleCard", canvasObject, tag: "BingoCard");
+			// The card template (see Card).
+			GameObject sample = Card("BingoSampleCard", canvasObject, "Button", false, "HighLight", bingoType);
+			sample.tag = "BingoCard";
 			sample.AddComponent<GeneratingBingoCards>();
-			sample.AddComponent<BingoCountOnEachCard>().bingoType = bingoType;
-			for (int i = 0; i < 25; i++)
-			{
-				Button cell = Obj<Button>("Button", sample);
+			foreach (Button cell in sample.GetComponentsInChildren<Button>())
 				cell.onClick.AddPersistentListener(highlighting, "ToKnowClick", cell);
-				cell.interactable = i != 12;
-				Image daub = Obj<Image>("HighLight", cell.gameObject);
-				daub.sprite = Blank("Daub");
-				daub.enabled = false;
-				daub.gameObject.AddComponent<Animator>();
-				Label("Text", cell.gameObject).gameObject.AddComponent<Animator>();
-			}
-			foreach (string bar in Enumerable.Range(1, 5).Select(n => "HorizontalBar" + n).Concat(Enumerable.Range(1, 5).Select(n => "VerticalBar" + n))
-				.Concat(new[] { "CrossBarRight", "CrossBarLeft", "4Corners" }))
-			{
-				Image image = Obj<Image>(bar, sample);
-				image.sprite = Blank("Line");
-				image.enabled = false;
-			}
 
 			// The cards' page: HighLightingNumbers scales "Panel"; DragScript pages the container by drag.
 			GameObject panel = Obj("Panel", canvasObject);
@@ -65,39 +42,10 @@ namespace BingoHost
 			drag.Selected = Picture("SelectedDot", panel, active: false);
 			drag.UnSelected = Picture("UnSelectedDot", panel, active: false);
 
-			// The ball templates, one per column, and where the called balls go.
-			foreach (string column in new[] { "B-Column", "I-Column", "N-Column", "G-Column", "O-Column" })
-			{
-				GameObject ball = Obj(column, canvasObject);
-				ball.AddComponent<Animator>();
-				Picture("BallImage", ball);
-				ball.AddComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall = new[] { Label("Number", ball) };
-			}
-			Obj("RandomBallsGenerator", canvasObject);
-			BallAnimations animations = Obj<BallAnimations>("AnimationHost");
-			GameObject ballsCount = Obj("BallsCount", canvasObject);
-			animations.ballsCountObject = ballsCount;
-			ballsCount.AddComponent<Animator>();
-			animations.remainingBallText = Label("RemainingBalls", ballsCount, "30").gameObject;
-
-			// The reference board: Text1-Text75, the marker on the last number, its close button.
-			HighLightingNumbers reference = Obj<HighLightingNumbers>("NumberReference", canvasObject);
-			reference.gameObject.AddComponent<Image>();
-			reference.panel = panel;
-			for (int n = 1; n <= 75; n++) Label("Text" + n, reference.gameObject, n.ToString());
-			Picture("CurrentNumber1", reference.gameObject);
-			reference.referenceWindowClose = Btn("CloseButton", reference.gameObject, reference, "Close").gameObject;
-			Btn("ReferenceButton", canvasObject, reference, "ShowAll");
+			BallsAndReference(canvasObject, panel, "30");
 
 			// The celebration: the glow, the bingo kind, the bonus.
-			GameObject celebration = Obj("BingoCelebration", canvasObject);
-			GameObject[] shows = new[] { "Celebration", "BingoAnim", "BonusBingoAnim" }.Select(name =>
-			{
-				Image image = Obj<Image>(name, celebration);
-				image.enabled = false;
-				image.gameObject.AddComponent<Animator>();
-				return image.gameObject;
-			}).ToArray();
+			GameObject[] shows = Celebration(canvasObject);
 			MatchedLineCrossing matching = Obj<MatchedLineCrossing>("MatchedLine", tag: "MatchedLine");
 			matching.bingoCelebrationObject = shows[0];
 			matching.bingoAnim = shows[1];
@@ -151,18 +99,7 @@ namespace BingoHost
 			Btn("PlayAgainButton", balls.ScoreBoard, win, "PlayAgain");
 			Btn("LikeUsButton", balls.ScoreBoard, win, "LikeUsONFacebook");
 
-			SettingsSceneScript settings = Obj<SettingsSceneScript>("SettingsSceneObject", popupCanvas, active: false);
-			game.settingScreen = settings.gameObject;
-			settings.canvas = canvas;
-			Slider music = Obj<Slider>("MusicSlider", settings.gameObject);
-			music.onValueChanged.AddPersistentListener(music.gameObject.AddComponent<BgmVolumeController>(), "MusicVolumeChange");
-			Slider sfx = Obj<Slider>("SfxSlider", settings.gameObject);
-			sfx.onValueChanged.AddPersistentListener(sfx.gameObject.AddComponent<SfxVolumeController>(), "SfxVolumeChange");
-			Btn("CreditsButton", settings.gameObject, settings, "OpenCreditsScreen");
-			Btn("RateUsButton", settings.gameObject, settings, "RateusButtonClick");
-			Btn("CloseButton", settings.gameObject, settings, "CloseSettingsScreen");
-			settings.creditsScreen = Obj("CreditsScreen", settings.gameObject, active: false);
-			settings.creditsClose = Btn("CloseButton", settings.creditsScreen, settings, "CloseCreditsScreen").gameObject;
+			game.settingScreen = SettingsWindow(popupCanvas, canvas).gameObject;
 		}
 	}
 }

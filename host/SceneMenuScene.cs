@@ -2,9 +2,7 @@
 // like-us and daily bonus windows, and the settings window on its own canvas (opening settings turns the
 // menu canvas's raycaster off). MainMenuScript sits on "ReferenceObject", where the ad callbacks look for it.
 using System.Linq;
-using Audio;
 using MenuScene;
-using Settings;
 using UnityEngine;
 using UnityEngine.UI;
 using static BingoHost.Kit;
@@ -95,18 +93,7 @@ namespace BingoHost
 			GameObject settingsCanvas = Obj("SettingsCanvas");
 			settingsCanvas.AddComponent<Canvas>();
 			settingsCanvas.AddComponent<GraphicRaycaster>();
-			SettingsSceneScript settings = Obj<SettingsSceneScript>("SettingsSceneObject", settingsCanvas, active: false);
-			menu.settingScreen = settings.gameObject;
-			settings.canvas = canvas;
-			Slider music = Obj<Slider>("MusicSlider", settings.gameObject);
-			music.onValueChanged.AddPersistentListener(music.gameObject.AddComponent<BgmVolumeController>(), "MusicVolumeChange");
-			Slider sfx = Obj<Slider>("SfxSlider", settings.gameObject);
-			sfx.onValueChanged.AddPersistentListener(sfx.gameObject.AddComponent<SfxVolumeController>(), "SfxVolumeChange");
-			Btn("CreditsButton", settings.gameObject, settings, "OpenCreditsScreen");
-			Btn("RateUsButton", settings.gameObject, settings, "RateusButtonClick");
-			Btn("CloseButton", settings.gameObject, settings, "CloseSettingsScreen");
-			settings.creditsScreen = Obj("CreditsScreen", settings.gameObject, active: false);
-			settings.creditsClose = Btn("CloseButton", settings.creditsScreen, settings, "CloseCreditsScreen").gameObject;
+			menu.settingScreen = SettingsWindow(settingsCanvas, canvas).gameObject;
 		}
 
 		/// <summary>DailyBonusScript's window: Day1 to Day5 (each with Active, Disable and De-Active; the days
