@@ -19,19 +19,12 @@ namespace BingoHost
 			UnityPlayer.MakeAsset(dot);
 			Resources.Register("DotImage", dot);
 
-			GameObject canvasObject = Obj("Canvas");
-			Canvas canvas = canvasObject.AddComponent<Canvas>();
-			canvasObject.AddComponent<GraphicRaycaster>();
-			Background(canvasObject);
+			Canvas canvas = MainCanvas();
+			GameObject canvasObject = canvas.gameObject;
 			Sprite[] bingoType = { Blank("Bingo"), Blank("DoubleBingo"), Blank("TripleBingo"), Blank("MegaBingo") };
 			BingoCardHighlighting highlighting = Obj<BingoCardHighlighting>("BingoCardHighlighting");
 
-			// The card template (see Card).
-			GameObject sample = Card("BingoSampleCard", canvasObject, "Button", false, "HighLight", bingoType);
-			sample.tag = "BingoCard";
-			sample.AddComponent<GeneratingBingoCards>();
-			foreach (Button cell in sample.GetComponentsInChildren<Button>())
-				cell.onClick.AddPersistentListener(highlighting, "ToKnowClick", cell);
+			PlayerCard(canvasObject, highlighting, bingoType).tag = "BingoCard";
 
 			// The cards' page: HighLightingNumbers scales "Panel"; DragScript pages the container by drag.
 			GameObject panel = Obj("Panel", canvasObject);

@@ -13,10 +13,8 @@ namespace BingoHost
 	{
 		static void BuildMenuScene()
 		{
-			GameObject canvasObject = Obj("Canvas");
-			Canvas canvas = canvasObject.AddComponent<Canvas>();
-			canvasObject.AddComponent<GraphicRaycaster>();
-			Background(canvasObject);
+			Canvas canvas = MainCanvas();
+			GameObject canvasObject = canvas.gameObject;
 
 			GameObject reference = Obj("ReferenceObject");
 			MainMenuScript menu = reference.AddComponent<MainMenuScript>();

@@ -16,20 +16,15 @@ namespace BingoHost
 	{
 		static void BuildMultiPlayerGameScene()
 		{
-			GameObject canvasObject = Obj("Canvas");
-			Canvas canvas = canvasObject.AddComponent<Canvas>();
-			canvasObject.AddComponent<GraphicRaycaster>();
-			Background(canvasObject);
+			Canvas canvas = MainCanvas();
+			GameObject canvasObject = canvas.gameObject;
 			Sprite[] bingoType = { Blank("Bingo"), Blank("DoubleBingo"), Blank("TripleBingo"), Blank("MegaBingo") };
 			BingoCardHighlighting highlighting = Obj<BingoCardHighlighting>("BingoCardHighlighting");
 
 			GameObject[] shows = Celebration(canvasObject);
 
 			GameObject panel = Obj("Panel", canvasObject);
-			GameObject sample = Card("BingoSampleCard", panel, "Button", false, "HighLight", bingoType);
-			sample.AddComponent<GeneratingBingoCards>();
-			foreach (Button cell in sample.GetComponentsInChildren<Button>())
-				cell.onClick.AddPersistentListener(highlighting, "ToKnowClick", cell);
+			PlayerCard(panel, highlighting, bingoType);
 			Obj("MultiplayerCard", panel);
 			Card("OpponentCardWindow", panel, "OppButton", true, "OppHighLight", bingoType);
 			Obj("OppCardParent", panel);

@@ -12,6 +12,26 @@ namespace BingoHost
 {
 	public static partial class Scenes
 	{
+		/// <summary>The scene's canvas, taking taps, with the background.</summary>
+		static Canvas MainCanvas()
+		{
+			GameObject canvasObject = Obj("Canvas");
+			Canvas canvas = canvasObject.AddComponent<Canvas>();
+			canvasObject.AddComponent<GraphicRaycaster>();
+			Background(canvasObject);
+			return canvas;
+		}
+
+		/// <summary>The player's card template, dealt by GeneratingBingoCards; a cell's tap goes to ToKnowClick.</summary>
+		static GameObject PlayerCard(GameObject parent, BingoCardHighlighting highlighting, Sprite[] bingoType)
+		{
+			GameObject sample = Card("BingoSampleCard", parent, "Button", false, "HighLight", bingoType);
+			sample.AddComponent<GeneratingBingoCards>();
+			foreach (Button cell in sample.GetComponentsInChildren<Button>())
+				cell.onClick.AddPersistentListener(highlighting, "ToKnowClick", cell);
+			return sample;
+		}
+
 		/// <summary>A card template: 25 cells named cellName, or cellName1-cellName25 when numbered (child 0 the daub,
 		/// child 1 the number, named "Text" as Unity names a button's label, which HighLightingNumbers' first call looks
 		/// up; the free centre takes no tap), then the bars that light on a bingo, and the card's bingo count.</summary>

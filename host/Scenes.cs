@@ -83,9 +83,7 @@ namespace BingoHost
 
 		static void BuildTitleScene()
 		{
-			GameObject canvas = Obj("Canvas");
-			canvas.AddComponent<GraphicRaycaster>();
-			Background(canvas);
+			GameObject canvas = MainCanvas().gameObject;
 			Label("Title", canvas, "BINGO");
 			GameObject glitter = Obj("Glitter", canvas);
 			glitter.AddComponent<GlitterAnimationScript>().gliterObject =
