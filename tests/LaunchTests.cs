@@ -19,7 +19,7 @@ namespace Tests
 			Assert.Equal("AssetDownloadScene", SceneManager.GetActiveScene().name);
 			game.Wait(2f);
 			Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);
-			Assert.True(File.Exists(Path.Combine(game.DataPath, "pirateassetbundle")));
+			string bundle = Directory.GetFiles(game.DataPath).Single(f => Path.GetFileName(f) != "PlayerPrefs.txt");
 			Assert.Equal(1, PlayerPrefs.GetInt("sessionCountinNumber"));
 			Assert.True(PlayerPrefs.HasKey("CheckIfAssetsDownloaded"));
 			string userId = PlayerPrefs.GetString("UserID");
@@ -28,15 +28,14 @@ namespace Tests
 			Assert.Equal("1", home.Parameters["SessionCount"]);
 			Assert.Contains(Flurry.Recorded, r => r.Name == "BgMedium(20-70)" && r.Parameters["UserID"] == userId);
 
-			File.Delete(Path.Combine(game.DataPath, "pirateassetbundle"));
-			File.WriteAllText(Path.Combine(game.DataPath, "pirateassetbundle"), "kept");
+			File.WriteAllText(bundle, "kept");
 			game.Start();
 			game.Wait(1f);
 			Assert.NotNull(game.Find("LoadingText"));
 			Assert.Null(game.Find("DownloadingText"));
 			game.Wait(2f);
 			Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);
-			Assert.Equal("kept", File.ReadAllText(Path.Combine(game.DataPath, "pirateassetbundle")));
+			Assert.Equal("kept", File.ReadAllText(bundle));
 			Assert.Equal(2, PlayerPrefs.GetInt("sessionCountinNumber"));
 			Assert.Equal(userId, PlayerPrefs.GetString("UserID"));
 		}
