@@ -242,14 +242,7 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
     /// </summary>
     void CreateBalls()
     {
-        List<int> balls = Enumerable.Range(1, 75).ToList();
-        for (int i = balls.Count - 1; i > 0; i--)
-        {
-            int j = Random.Range(0, i + 1);
-            int temp = balls[i];
-            balls[i] = balls[j];
-            balls[j] = temp;
-        }
+        List<int> balls = new AssemblyCSharp.BingoBallController().ShuffleList(Enumerable.Range(1, 75).ToList());
         GameControllerScript.gameController.multiPlayerBallContainer.Clear();
         GameControllerScript.gameController.multiPlayerBallContainer.AddRange(balls);
         GameControllerScript.gameController.mutiplayerRandomType = Random.Range(0, 2) == 0 ? "Horizontal&Vertical" : "Diagonal&Corner";
