@@ -51,7 +51,7 @@ namespace BingoHost
 			switch (words[0])
 			{
 				case "tap": Tap(arg); break;
-				case "back": Input.QueueKeyDown(KeyCode.Escape); Frame(); break;
+				case "back": if (!MNP.Dismiss()) Input.QueueKeyDown(KeyCode.Escape); Frame(); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": Show(arg); break;
 				case "slide": Slide(arg); break;
@@ -69,10 +69,11 @@ namespace BingoHost
 
 		void Tap(string path)
 		{
+			if (UnityPlayer.StartPending) Frame(); // the event system delivers a tap after the Start calls
 			Button button = path == null ? null : GameObject.Find(path)?.GetComponent<Button>();
 			GraphicRaycaster raycaster = button == null ? null : button.GetComponentInParent<GraphicRaycaster>();
 			if (button == null || !button.enabled) output.WriteLine("no active button " + path);
-			else if (!button.interactable || (raycaster != null && !raycaster.enabled)) output.WriteLine("button " + path + " does not respond");
+			else if (!button.interactable || (raycaster != null && !raycaster.enabled) || button.GetComponent<Graphic>()?.raycastTarget == false) output.WriteLine("button " + path + " does not respond");
 			else
 			{
 				button.onClick.Invoke();

@@ -48,6 +48,12 @@ namespace Tests
 			game.Wait(2f);
 			Assert.Equal("No Internet Connection", MNP.Pending.Title);
 			Assert.Equal("AssetDownloadScene", SceneManager.GetActiveScene().name);
+			game.TakeOutput();
+			game.Run("answer Ok", "wait 2");
+			Assert.Single(game.TakeOutput().Split("[popup] No Internet Connection |").Skip(1));
+			game.Run("back", "wait 2");
+			Assert.Single(game.TakeOutput().Split("[popup] No Internet Connection |").Skip(1));
+			Assert.Equal("AssetDownloadScene", SceneManager.GetActiveScene().name);
 			game.Run("network on", "answer Ok");
 			game.Wait(2f);
 			Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);

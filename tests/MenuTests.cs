@@ -21,12 +21,11 @@ namespace Tests
 		[Fact]
 		public void ChooseCardsAndBetThenPlay()
 		{
-			using Game game = ToMenu();
-			Assert.True(game.Find("MultiplayerMode").activeSelf);
-			Assert.Null(game.Find("OfflineMode"));
-			game.Run("tap OfflineButton");
+			using var game = new Game();
+			game.Run("wait 3", "tap PlayButton", "tap OfflineButton");
 			Assert.True(game.Find("OfflineMode").activeSelf);
 			Assert.Equal("20,000", game.Find<Text>("TotalCoinText").text);
+			Assert.Contains("button Card4 does not respond", RunOutput(game, "tap Card4"));
 
 			game.Run("tap Card3", "tap PlusButton", "tap PlusButton");
 			Assert.Equal("2,000", game.Find<Text>("BetText").text);
@@ -38,7 +37,10 @@ namespace Tests
 			Assert.Equal(3, GameControllerScript.gameController.CardsPlayed);
 
 			game.Start();
-			ToMenu(game).Run("tap OfflineButton");
+			ToMenu(game);
+			Assert.True(game.Find("MultiplayerMode").activeSelf);
+			Assert.Null(game.Find("OfflineMode"));
+			game.Run("tap OfflineButton");
 			Assert.Equal("2,000", game.Find<Text>("BetText").text);
 			Assert.Equal("14,000", game.Find<Text>("TotalCoinText").text);
 		}

@@ -2,7 +2,8 @@
  * Stand-in for the native pop-up plugin (MNFeaturePreview, MNPopup, MNRateUsPopup, MNP) with the
  * members MNUseExample calls. Show prints the pop-up with its title, message and buttons and keeps
  * it pending; MNP.Answer (stand-in only, used by the host's answer command and tests) presses one
- * of its buttons, which then closes it. The preloader prints when it is shown and hidden.
+ * of its buttons, which closes it; MNP.Dismiss (the host's back) closes it without a button. The
+ * preloader prints when it is shown and hidden.
  */
 using System;
 using System.Collections.Generic;
@@ -50,13 +51,17 @@ public class MNPopup
 		return buttons.Exists (button => button.Key == label);
 	}
 
-	// A pressed button runs its action, then the pop-up closes and its dismiss listeners run, as
-	// an Android dialog does.
+	// A pressed button runs its own action only.
 	internal void Press (string label)
 	{
 		Action action = buttons.Find (button => button.Key == label).Value;
 		if (action != null)
 			action ();
+	}
+
+	// Dismissed without a button (the back key on Android): the dismiss listeners run.
+	internal void Dismiss ()
+	{
 		if (dismissed != null)
 			dismissed ();
 	}
@@ -110,6 +115,18 @@ public static class MNP
 			return;
 		preloaderShown = false;
 		Console.WriteLine ("[popup] preloader hidden");
+	}
+
+	// Stand-in only: dismisses the pending pop-up, as the back key does. Returns false when none is pending.
+	public static bool Dismiss ()
+	{
+		MNPopup popup = Pending;
+		if (popup == null)
+			return false;
+		Console.WriteLine ("[popup] " + popup.Title + ": dismissed");
+		Pending = null;
+		popup.Dismiss ();
+		return true;
 	}
 
 	// Stand-in only: presses the button labelled buttonLabel on the pending pop-up and runs its

@@ -30,8 +30,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random(
-			int.TryParse(Environment.GetEnvironmentVariable("UNITY_RANDOM_SEED"), out int seed) ? seed : Environment.TickCount);
+		static System.Random generator =
+			int.TryParse(Environment.GetEnvironmentVariable("UNITY_RANDOM_SEED"), out int seed) ? new System.Random(seed) : new System.Random();
 
 		public static void InitState(int seed) => generator = new System.Random(seed);
 

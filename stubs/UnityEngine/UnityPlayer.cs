@@ -183,6 +183,9 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds / FrameTime); i < n; i++) Frame();
 		}
 
+		/// <summary>Stand-in only: objects woken since the last frame still wait for their Start call.</summary>
+		public static bool StartPending => LiveBehaviours().Any(m => m.m_Awoken && !m.m_Started && m.enabled);
+
 		public static void Frame()
 		{
 			Task[] pending;
