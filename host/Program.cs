@@ -18,6 +18,7 @@ namespace BingoHost
 				if (echo) Console.WriteLine("> " + line);
 				host.Execute(line);
 			}
+			UnityPlayer.SendQuit();
 			return 0;
 		}
 	}

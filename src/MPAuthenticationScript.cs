@@ -1,8 +1,9 @@
 /*
  * Signs the player in to the game services from the sign-in alert's button. The lobby names the
- * action that asked for the sign-in ("randombattle" or "inboxsignin") when it opens the alert;
- * after a sign-in the alert closes, invitations start to arrive in MPInvitationManager, and the
- * event for that action is raised, or the mode-selection event when no lobby action asked.
+ * action that asked for the sign-in ("randombattle", "playwithfriends" or "inboxsignin") when it
+ * opens the alert; after a sign-in the alert closes, invitations start to arrive in
+ * MPInvitationManager, and the event for that action is raised, or the mode-selection event when
+ * no lobby action asked.
  */
 using UnityEngine;
 using General;
@@ -64,6 +65,13 @@ public class MPAuthenticationScript : MonoBehaviour
                 if (OnTriggerStartRandomBattleSignInEventHandler != null)
                 {
                     OnTriggerStartRandomBattleSignInEventHandler();
+                }
+            }
+            else if (signInState == "playwithfriends")
+            {
+                if (OnTriggerPlaywithFriendsSignInEventHandler != null)
+                {
+                    OnTriggerPlaywithFriendsSignInEventHandler();
                 }
             }
             else if (signInState == "inboxsignin")

@@ -137,6 +137,7 @@ public class MPLobbySceneReferenceScript : MonoBehaviour {
         Debug.Log("clickedButton = " + clickedButton);
         if(clickedButton == AnimationClickHandler.PlaywithRandom.ToString())
         {
+            MultiplayerManager.Instance.isRandomPlayerMode = false;
             MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.playwithRandomClose, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
             playWithRandomBtn.GetComponent<Button>().interactable = true;
             clickedButton = string.Empty;
@@ -298,6 +299,12 @@ public class MPLobbySceneReferenceScript : MonoBehaviour {
         if (MultiplayerManager.Instance.isInvitationSent)
             {
             PlayWithFriendsClick();
+        } else if (!MPAuthenticationScript.signingIn) {
+            SignInAlertEnabled();
+            if (OnTriggerGameTypeSignInStateEventHandler != null)
+            {
+                OnTriggerGameTypeSignInStateEventHandler("playwithfriends");
+            }
         } else {
             MatchMakingScreenClose();
         }
@@ -328,6 +335,7 @@ public class MPLobbySceneReferenceScript : MonoBehaviour {
     public void OnInboxClicked() {
         if (Application.internetReachability == NetworkReachability.NotReachable) {
                 internetConnectionAlert.SetActive(true);
+                GameControllerScript.gameController.isInternetConnectionAlertEnabled = true;
         } else {
              if (MPAuthenticationScript.signingIn)
              {

@@ -149,7 +149,6 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
         Debug.Log("Room connected " + success);
         if (!success)
         {
-            multiplayerGame = false;
             ShowConnectionAlert();
             return;
         }
@@ -286,7 +285,8 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
 
     /// <summary>
     /// The opponent is gone or the room failed: the connection alert, whose
-    /// MpInternetConnectionManager ends the match or closes matchmaking in the lobby.
+    /// MpInternetConnectionManager ends the match or closes matchmaking in the lobby. A room that
+    /// ends in the lobby is left, so that another can start.
     /// </summary>
     void ShowConnectionAlert()
     {
@@ -295,6 +295,7 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
             updateListener.OpponentLeft();
             return;
         }
+        LeaveGame();
         GameObject lobby = GameObject.Find("MultiplayerReferenceObject");
         if (lobby != null)
         {

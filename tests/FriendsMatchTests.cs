@@ -54,8 +54,11 @@ namespace Tests
 		[Fact]
 		public void FriendsMatchByInvitation()
 		{
-			using Game game = ToLobby(out Friend friend);
-			game.Run("tap PlayWithFriendsButton", "wait 0.1");
+			using Game game = MultiplayerTests.ToLobby();
+			var friend = new Friend();
+			game.Run("tap PlayWithFriendsButton");
+			Assert.True(game.Find("SignInAlert").activeSelf);
+			game.Run("tap SignInAlert/SignInButton", "wait 0.1");
 			friend.Device.RealTime.AcceptInvitation(friend.Invitation.InvitationId, friend);
 			game.Run("wait 0.1");
 			Assert.True(friend.Connected);
@@ -97,6 +100,9 @@ namespace Tests
 		public void InvitedSideWaitsForTheBallsAndWinsWithThem()
 		{
 			using Game game = ToLobby(out Friend friend);
+			// A withdrawn invitation, then the live one.
+			friend.Device.RealTime.CreateWithInvitationScreen(1, 1, 0, friend);
+			friend.Device.RealTime.LeaveRoom();
 			friend.Device.RealTime.CreateWithInvitationScreen(1, 1, 0, friend);
 			game.Run("wait 0.1", "tap InvitationScreen/AcceptButton", "wait 0.1");
 			Assert.True(friend.Connected);
@@ -133,8 +139,17 @@ namespace Tests
 			Assert.Equal("MatchmakingscreenFadeOut", game.Find<Animator>("MatchmakingScreen").PlayedState);
 			Assert.False(MultiplayerManager.Instance.multiplayerGame);
 
-			// Quick match from both sides pairs them; then the friend leaves.
+			// An invitation accepted as its inviter leaves: the room ends in the lobby.
 			var friend = new Friend();
+			friend.Device.RealTime.CreateWithInvitationScreen(1, 1, 0, friend);
+			game.Run("wait 0.1");
+			friend.Device.RealTime.LeaveRoom();
+			game.Run("tap InvitationScreen/AcceptButton", "wait 0.1");
+			Assert.True(game.Find("InternetConnectionLoadingAlert").activeSelf);
+			Assert.False(MultiplayerManager.Instance.multiplayerGame);
+			game.Wait(10);
+
+			// Quick match from both sides pairs them; then the friend leaves.
 			game.Run("tap QuickMatchButton");
 			friend.Device.RealTime.CreateQuickGame(1, 1, 0, friend);
 			game.Run("wait 0.1");

@@ -105,6 +105,12 @@ namespace Tests
 		public void SigningInGoesOnWithTheActionThatAskedForIt()
 		{
 			using Game game = ToLobby();
+			game.Run("network off", "tap InboxButton");
+			Assert.True(game.Find("InternetConnectionAlertWindow").activeSelf);
+			game.Run("back", "network on");
+			Assert.Null(game.Find("InternetConnectionAlertWindow"));
+			Assert.Equal("MenuScene", SceneManager.GetActiveScene().name);
+
 			game.Run("tap PlayWithRandomButton");
 			Assert.True(game.Find("SignInAlert").activeSelf);
 			Assert.Null(game.Find("MatchmakingScreen"));
@@ -114,7 +120,9 @@ namespace Tests
 			Assert.Equal("MatchmakingscreenFadeIn", game.Find<Animator>("MatchmakingScreen").PlayedState);
 			Assert.True(MultiplayerManager.Instance.isRandomPlayerMode);
 
-			game.Run("tap MatchmakingScreen/CloseButton", "tap SignOutButton", "tap InboxButton");
+			game.Run("tap MatchmakingScreen/CloseButton");
+			Assert.False(MultiplayerManager.Instance.isRandomPlayerMode);
+			game.Run("tap SignOutButton", "tap InboxButton");
 			Assert.True(game.Find("SignInAlert").activeSelf);
 			game.Run("tap SignInAlert/SignInButton", "wait 0.1");
 			// The inbox opened after the sign-in: with no invitation its room fails, and the alert says so.

@@ -8,7 +8,8 @@
  * the system temp folder), GPGS_AUTO_ACCEPT=1 (invitations arrive marked to be accepted at once).
  * Stand-in only: new PlayGamesPlatform(playerId, playerName) is one more device, such as a test's
  * second participant; Poll() delivers what has arrived for a device. A hidden object polls each
- * device on every engine frame; it is made again after the player's objects were reset.
+ * device on every engine frame; it is made again after the player's objects were reset. When the
+ * app quits, the device's player leaves its room and goes offline.
  */
 using System;
 using System.IO;
@@ -79,6 +80,13 @@ namespace GooglePlayGames
 			Console.WriteLine ("[games] " + playerName + " (" + playerId + ") signed out");
 		}
 
+		// Stand-in only: the device's app ends, so its player leaves its room and goes offline.
+		internal void Quit ()
+		{
+			RealTime.LeaveRoom ();
+			File.Delete (Path.Combine (Folder ("online"), playerId));
+		}
+
 		public void RegisterInvitationDelegate (InvitationReceivedDelegate deleg)
 		{
 			invitationDelegate = deleg;
@@ -127,6 +135,11 @@ namespace GooglePlayGames
 		void Update ()
 		{
 			device.Poll ();
+		}
+
+		void OnApplicationQuit ()
+		{
+			device.Quit ();
 		}
 	}
 }

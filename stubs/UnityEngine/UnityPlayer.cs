@@ -168,6 +168,9 @@ namespace UnityEngine
 		/// <summary>Stand-in only: the application gains or loses focus.</summary>
 		public static void SendFocus(bool focus) { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationFocus", focus); }
 
+		/// <summary>Stand-in only: the application ends.</summary>
+		public static void SendQuit() { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationQuit"); }
+
 		/// <summary>Stand-in only: the application is paused or resumed.</summary>
 		public static void SendPause(bool pause) { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationPause", pause); }
 

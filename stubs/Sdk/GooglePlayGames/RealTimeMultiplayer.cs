@@ -5,7 +5,8 @@
  *   online/<player id>        one file per signed-in player; the invitation screen picks the other
  *                             player who signed in last
  *   quick/<room id>.ticket    a quick-match room waiting for its second player, who takes the file
- *   mail/<player id>/*.msg    the player's incoming messages, one file each: invite, join, data, leave
+ *   mail/<player id>/*.msg    the player's incoming messages, one file each: invite, withdraw (the
+ *                             inviter left before anyone joined), join, data, leave
  * In a room the player who made it (the inviter, or whoever opened the quick-match room) is "p_1"
  * and the one who joined is "p_2". Nothing is delivered until the device polls, so every callback
  * runs on the engine's frames (or in a test's call of PlayGamesPlatform.Poll).
@@ -86,7 +87,8 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 				return;
 			}
 			OpenRoom ();
-			Post (invitee.Name, "invite", null);
+			peerPlayerId = invitee.Name;
+			Post (peerPlayerId, "invite", null);
 		}
 
 		public void AcceptFromInbox (RealTimeMultiplayerListener listener)
@@ -120,9 +122,10 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 		{
 			if (quickTicket != null)
 				TakeQuickTicket ();
-			if (peer != null)
-				Post (peerPlayerId, "leave", null);
+			if (peerPlayerId != null)
+				Post (peerPlayerId, peer != null ? "leave" : "withdraw", null);
 			roomId = null;
+			peerPlayerId = null;
 			self = null;
 			peer = null;
 			listener = null;
@@ -269,6 +272,8 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 				Invitation invitation = new Invitation (room, new Participant (Creator, fromName), fromPlayerId);
 				inbox.Add (invitation);
 				device.InvitationReceived (invitation);
+			} else if (kind == "withdraw") {
+				inbox.RemoveAll (i => i.InvitationId == room);
 			} else if (kind == "join") {
 				if (room != roomId || peer != null || self.ParticipantId != Creator) {
 					Post (fromPlayerId, room, "leave", null);
