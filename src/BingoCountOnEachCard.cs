@@ -70,6 +70,7 @@ public class BingoCountOnEachCard: MonoBehaviour {
 			bingoAnim.GetComponent<Image> ().enabled = true;
 			bingoAnim.GetComponent<Animator>().Play("CardPopUpAnim");
 		yield return new WaitForSeconds (2f);
+		PlayBonusBingoAnimation ();
 	}
 	public void PlayBonusBingoAnimation(){
 		if (isBonus) {

@@ -122,6 +122,9 @@ namespace Tests
 			Daub(game, 0, 5, 21);
 			Assert.Equal("TripleBingo", game.Find<Image>("BingoCelebration/BingoAnim").sprite.name);
 			Assert.Equal(new[] { "HorizontalBar2", "VerticalBar2", "CrossBarLeft" }, LitBars(game, 0));
+			Assert.False(game.Find<Image>("BingoCelebration/BonusBingoAnim").enabled);
+			game.Wait(2.1f);
+			Assert.Equal("BonusBingoAnim", game.Find<Animator>("BingoCelebration/BonusBingoAnim").PlayedState);
 
 			game.Run("wait 181", "tap EndGameButton");
 			Assert.Equal("30,000", game.Find<Text>("CoinsWon").text);
