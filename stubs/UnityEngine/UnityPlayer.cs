@@ -165,14 +165,16 @@ namespace UnityEngine
 			s_Objects.ToList().Where(go => !go.m_Destroyed && go.activeInHierarchy)
 				.SelectMany(go => go.m_Components.OfType<MonoBehaviour>().ToList());
 
+		static void SendToAll(string message, params object[] args) { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, message, args); }
+
 		/// <summary>Stand-in only: the application gains or loses focus.</summary>
-		public static void SendFocus(bool focus) { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationFocus", focus); }
+		public static void SendFocus(bool focus) => SendToAll("OnApplicationFocus", focus);
 
 		/// <summary>Stand-in only: the application ends.</summary>
-		public static void SendQuit() { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationQuit"); }
+		public static void SendQuit() => SendToAll("OnApplicationQuit");
 
 		/// <summary>Stand-in only: the application is paused or resumed.</summary>
-		public static void SendPause(bool pause) { foreach (MonoBehaviour mb in LiveBehaviours().ToList()) Send(mb, "OnApplicationPause", pause); }
+		public static void SendPause(bool pause) => SendToAll("OnApplicationPause", pause);
 
 		#endregion
 
@@ -187,7 +189,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>Stand-in only: objects woken since the last frame still wait for their Start call.</summary>
-		public static bool StartPending => LiveBehaviours().Any(m => m.m_Awoken && !m.m_Started && m.enabled);
+		public static bool StartPending => Unstarted().Any();
+
+		static IEnumerable<MonoBehaviour> Unstarted() => LiveBehaviours().Where(m => m.m_Awoken && !m.m_Started && m.enabled);
 
 		public static void Frame()
 		{
@@ -203,7 +207,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Input.BeginFrame();
 
-			foreach (MonoBehaviour mb in LiveBehaviours().Where(m => m.m_Awoken && !m.m_Started && m.enabled).ToList())
+			foreach (MonoBehaviour mb in Unstarted().ToList())
 			{
 				if (mb.m_Destroyed || !mb.enabled || !mb.gameObject.activeInHierarchy) continue;
 				mb.m_Started = true;
