@@ -73,12 +73,19 @@ namespace BingoHost
 			Button button = path == null ? null : GameObject.Find(path)?.GetComponent<Button>();
 			GraphicRaycaster raycaster = button == null ? null : button.GetComponentInParent<GraphicRaycaster>();
 			if (button == null || !button.enabled) output.WriteLine("no active button " + path);
-			else if (!button.interactable || (raycaster != null && !raycaster.enabled) || button.GetComponent<Graphic>()?.raycastTarget == false) output.WriteLine("button " + path + " does not respond");
+			else if (!button.interactable || (raycaster != null && !raycaster.enabled) || button.GetComponent<Graphic>()?.raycastTarget == false || UnderWindow(button)) output.WriteLine("button " + path + " does not respond");
 			else
 			{
 				button.onClick.Invoke();
 				Frame();
 			}
+		}
+
+		/// <summary>Whether an open window drawn over the button (a later object in the hierarchy) takes its touch.</summary>
+		static bool UnderWindow(Button button)
+		{
+			Transform[] order = Roots().SelectMany(root => root.GetComponentsInChildren<Transform>()).ToArray();
+			return order.Skip(Array.IndexOf(order, button.transform) + 1).Any(t => t.CompareTag("Window"));
 		}
 
 		void Slide(string arg)

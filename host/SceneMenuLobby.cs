@@ -66,14 +66,14 @@ namespace BingoHost
 			Label("InvitationText", lobby.InvitationScreen, "A friend invites you to a match.");
 			Btn("AcceptButton", lobby.InvitationScreen, lobby, "OnInboxClicked");
 
-			lobby.internetConnectionAlert = Obj("InternetConnectionAlertWindow", tab, active: false);
+			lobby.internetConnectionAlert = Obj("InternetConnectionAlertWindow", tab, active: false, tag: "Window");
 			Label("AlertText", lobby.internetConnectionAlert, "No internet connection.");
 			Btn("CloseButton", lobby.internetConnectionAlert, lobby, "CloseInternetAlert");
 
 			lobby.internetConnectionLoadingAlert = Obj<MpInternetConnectionManager>("InternetConnectionLoadingAlert", tab, active: false).gameObject;
 			Label("AlertText", lobby.internetConnectionLoadingAlert, "Connection lost.");
 
-			lobby.coinAlertWindow = Obj("CoinAlertScreen", tab, active: false);
+			lobby.coinAlertWindow = Obj("CoinAlertScreen", tab, active: false, tag: "Window");
 			Label("AlertText", lobby.coinAlertWindow, "You do not have enough coins to play.");
 			Btn("CloseButton", lobby.coinAlertWindow, lobby, "CoinAlertWindowClose");
 		}

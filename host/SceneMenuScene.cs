@@ -57,20 +57,20 @@ namespace BingoHost
 			menu.MultiplayerModeParent = Obj("MultiplayerMode", canvasObject, active: false);
 			menu.LobbySceneReference = menu.MultiplayerModeParent;
 
-			menu.signInAlertScreen = Obj("SignInAlert", canvasObject, active: false);
+			menu.signInAlertScreen = Obj("SignInAlert", canvasObject, active: false, tag: "Window");
 			Label("AlertmsgText", menu.signInAlertScreen, "Authentication is required. You need to sign in to your Google Account.");
 			Btn("CloseButton", menu.signInAlertScreen, menu, "CloseSignInAlertScreen");
 			BuildMenuLobby();
 
-			menu.AlertWindow = Obj("CoinAlertScreen", canvasObject, active: false);
+			menu.AlertWindow = Obj("CoinAlertScreen", canvasObject, active: false, tag: "Window");
 			menu.alertMsgText = Label("AlertMsgText", menu.AlertWindow).gameObject;
 			Btn("CloseButton", menu.AlertWindow, menu, "AlertWindowClose");
 
-			menu.rewardWindow = Obj("RewardWindow", canvasObject, active: false);
+			menu.rewardWindow = Obj("RewardWindow", canvasObject, active: false, tag: "Window");
 			Btn("FreeCoinsButton", menu.rewardWindow, menu, "PlayRewardVideo");
 			Btn("CloseButton", menu.rewardWindow, menu, "RewardWindowClose");
 
-			menu.rewardVideoTransparentBg = Obj("RewardVideoLoadingAlertScreen", canvasObject, active: false);
+			menu.rewardVideoTransparentBg = Obj("RewardVideoLoadingAlertScreen", canvasObject, active: false, tag: "Window");
 			menu.rewardVideoLoadingBoard = Obj("LoadingBoard", menu.rewardVideoTransparentBg, active: false);
 			Label("LoadingText", menu.rewardVideoLoadingBoard, "Loading video...");
 			Btn("CancelButton", menu.rewardVideoLoadingBoard, menu, "RewardVideoCancel");
@@ -81,7 +81,7 @@ namespace BingoHost
 			Label("NoInternetText", menu.showNoInternetAlert, "No internet connection.");
 			Btn("CloseButton", menu.showNoInternetAlert, menu, "RewardVideoCancel");
 
-			menu.FacebookLikeUs = Obj("LikeUS", canvasObject, active: false);
+			menu.FacebookLikeUs = Obj("LikeUS", canvasObject, active: false, tag: "Window");
 			Btn("LikeButton", menu.FacebookLikeUs, menu, "LikeUsONFacebook");
 			Btn("CloseButton", menu.FacebookLikeUs, menu, "DisableLikeUsOnFacebook");
 
@@ -99,7 +99,7 @@ namespace BingoHost
 		/// the countdown and Close.</summary>
 		static void BuildDailyBonusWindow(GameObject canvasObject, MainMenuScript menu)
 		{
-			DailyBonusScript bonus = Obj<DailyBonusScript>("DailyBonus", canvasObject, active: false);
+			DailyBonusScript bonus = Obj<DailyBonusScript>("DailyBonus", canvasObject, active: false, tag: "Window");
 			menu.dailyBonusWindow = bonus.gameObject;
 			menu.refForDainyBonus = bonus;
 			bonus.refForMainMenuScript = menu;

@@ -54,7 +54,7 @@ namespace BingoHost
 			game.yesButton = Btn("YesButton", game.exitScreen, game, "BackToHomeScreen").gameObject;
 			game.closeExit = Btn("NoButton", game.exitScreen, game, "ExitScreenClose").gameObject;
 
-			mp.gameOverWindow = Obj("GameOverWindow", canvasObject, active: false);
+			mp.gameOverWindow = Obj("GameOverWindow", canvasObject, active: false, tag: "Window");
 			mp.gameOverText = Label("GameOverText", mp.gameOverWindow);
 			Btn("HomeButton", mp.gameOverWindow, game, "BackToHomeScreen");
 			mp.internetConnectionLoadingAlert = Obj<MpInternetConnectionManager>("InternetConnectionLoadingAlert", canvasObject, active: false).gameObject;

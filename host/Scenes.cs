@@ -1,5 +1,6 @@
 // The scenes the scripts load, each built as its objects, names, tags, components, Inspector values and
-// button wiring (only those the scripts look up). Art, sounds and animations are blank placeholders.
+// button wiring (only those the scripts look up). Art, sounds and animations are blank placeholders. A window
+// that covers the screen while it is open is tagged "Window": the host's tap does not reach the buttons under it.
 using System.Linq;
 using General;
 using UnityEngine;
@@ -94,7 +95,7 @@ namespace BingoHost
 			title.playBtn = Btn("PlayButton", canvas, title, "MenuScreen").gameObject;
 			title.moreGamesBtn = Btn("MoreGamesButton", canvas, title, "MoreGames").gameObject;
 			title.storeBtn = Btn("StoreButton", canvas, title, "StoreScreenEnabledFunction").gameObject;
-			title.StoreScreen = Obj("StoreScreen", canvas, active: false);
+			title.StoreScreen = Obj("StoreScreen", canvas, active: false, tag: "Window");
 			title.closeStore = Btn("CloseStoreButton", title.StoreScreen, title, "StoreScreenClose").gameObject;
 			Btn("RemoveAdsButton", title.StoreScreen, InAppPurchaser.purchaserInstance, "RemoveAdvertisement");
 			Btn("RestoreButton", title.StoreScreen, InAppPurchaser.purchaserInstance, "RestorePurchases");

@@ -45,7 +45,7 @@ namespace Tests
 			Assert.Null(game.Find("RewardVideoLoadingAlertScreen"));
 
 			game.Start();
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
+			game.ToMenu();
 			Assert.Equal("550", game.Find<Text>("TotalCoinText").text);
 		}
 
@@ -55,12 +55,12 @@ namespace Tests
 			using var game = new Game();
 			game.Run("wait 3");
 			Assert.Contains("[ads] banner shown", game.TakeOutput());
-			game.Run("tap PlayButton", "wait 0.1");
+			game.Run("tap PlayButton", "wait 0.1", "tap DailyBonus/CloseButton");
 			Assert.Contains("[ads] interstitial shown", Round(game));
 
 			PlayerPrefs.SetString(Key, "True");
 			game.Start();
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
+			game.ToMenu();
 			Assert.DoesNotContain("[ads]", game.TakeOutput() + Round(game));
 		}
 
@@ -95,7 +95,7 @@ namespace Tests
 		public void RateUsOnTheSecondRoundThenADayAfterLaterAndTwoAfterNoThanks()
 		{
 			using var game = new Game();
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
+			game.ToMenu();
 			Round(game);
 			Assert.Null(MNP.Pending);
 			game.Run("tap PlayAgainButton", "wait 0.1");
@@ -117,7 +117,7 @@ namespace Tests
 			Round(game);
 			Assert.Null(MNP.Pending);
 			PlayerPrefs.SetString("DeclinedDate", DateTime.Now.AddDays(-2).ToBinary().ToString());
-			game.Run("tap PlayAgainButton", "wait 0.1");
+			game.Run("tap PlayAgainButton", "wait 0.1", "tap LikeUS/CloseButton");
 			Round(game);
 			game.TakeOutput();
 			game.Run("answer Rate Us");

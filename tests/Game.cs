@@ -56,6 +56,14 @@ namespace Tests
 
 		public void Run(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
 
+		/// <summary>From the start to the menu, with the daily bonus of a first visit in the day closed.</summary>
+		public Game ToMenu()
+		{
+			Run("wait 3", "tap PlayButton", "wait 0.1");
+			if (Find("DailyBonus") != null) Run("tap DailyBonus/CloseButton");
+			return this;
+		}
+
 		public void Wait(float seconds) => Host.Wait(seconds);
 
 		public GameObject Find(string path) => GameObject.Find(path);

@@ -11,18 +11,13 @@ namespace Tests
 {
 	public class MenuTests
 	{
-		static Game ToMenu(Game game = null)
-		{
-			game ??= new Game();
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
-			return game;
-		}
+		static Game ToMenu(Game game = null) => (game ?? new Game()).ToMenu();
 
 		[Fact]
 		public void ChooseCardsAndBetThenPlay()
 		{
 			using var game = new Game();
-			game.Run("wait 3", "tap PlayButton", "tap OfflineButton");
+			game.Run("wait 3", "tap PlayButton", "tap DailyBonus/CloseButton", "tap OfflineButton");
 			Assert.True(game.Find("OfflineMode").activeSelf);
 			Assert.Equal("20,000", game.Find<Text>("TotalCoinText").text);
 			Assert.Contains("button Card4 does not respond", RunOutput(game, "tap Card4"));
@@ -101,9 +96,11 @@ namespace Tests
 		{
 			using var game = new Game();
 			PlayerPrefs.SetInt("noofTimesPlayed", 4);
-			ToMenu(game);
+			game.Run("wait 3", "tap PlayButton", "wait 0.1");
 			Assert.Null(game.Find("LikeUS"));
 			Assert.True(game.Find("DailyBonus").activeSelf);
+			Assert.Contains("button OfflineButton does not respond", RunOutput(game, "tap OfflineButton"));
+			Assert.Contains("button PlayWithRandomButton does not respond", RunOutput(game, "tap PlayWithRandomButton"));
 
 			PlayerPrefs.SetInt("noofTimesPlayed", 5);
 			game.Start();

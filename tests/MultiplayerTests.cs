@@ -16,8 +16,7 @@ namespace Tests
 		{
 			var game = new Game();
 			System.Environment.SetEnvironmentVariable("GPGS_ROOM_DIR", Path.Combine(game.DataPath, "rooms"));
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
-			return game;
+			return game.ToMenu();
 		}
 
 		/// <summary>The cells (1-25) of the first line of the match's pattern type.</summary>

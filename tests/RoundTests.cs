@@ -19,8 +19,8 @@ namespace Tests
 
 		static Game ToRound(int cards = 2)
 		{
-			var game = new Game();
-			game.Run("wait 3", "tap PlayButton", "wait 0.1", "tap OfflineButton", "tap Card" + cards, "tap PlayButton", "wait 0.1");
+			Game game = new Game().ToMenu();
+			game.Run("tap OfflineButton", "tap Card" + cards, "tap PlayButton", "wait 0.1");
 			return game;
 		}
 
