@@ -69,7 +69,7 @@ namespace BingoHost
 
 		void Tap(string path)
 		{
-			if (UnityPlayer.StartPending) Frame(); // the event system delivers a tap after the Start calls
+			while (UnityPlayer.StartPending) Frame(); // the event system delivers a tap after the Start calls
 			Button button = path == null ? null : GameObject.Find(path)?.GetComponent<Button>();
 			GraphicRaycaster raycaster = button == null ? null : button.GetComponentInParent<GraphicRaycaster>();
 			if (button == null || !button.enabled) output.WriteLine("no active button " + path);

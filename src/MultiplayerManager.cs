@@ -147,7 +147,8 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
     public void OnRoomConnected(bool success)
     {
         Debug.Log("Room connected " + success);
-        if (!success)
+        // Off the menu (its multiplayer controller gone) no match can start: the room is left as a failed one.
+        if (!success || GameObject.FindGameObjectWithTag("MultiplayerGameController") == null)
         {
             ShowConnectionAlert();
             return;

@@ -29,7 +29,7 @@ namespace Tests
 			}
 
 			public void OnRoomConnected(bool success) => Connected = success;
-			public void OnParticipantLeft(Participant participant) { }
+			public void OnParticipantLeft(Participant participant) => Connected = false;
 			public void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data) => Received.Add(data);
 
 			public T Last<T>(MessageKind kind) => MessageCoder.Decode<T>(Received.Last(m => MessageCoder.KindOf(m) == kind));
@@ -148,6 +148,14 @@ namespace Tests
 			Assert.True(game.Find("InternetConnectionLoadingAlert").activeSelf);
 			Assert.False(MultiplayerManager.Instance.multiplayerGame);
 			game.Wait(10);
+
+			// An invitation accepted after its inviter went back to the title: the inviter leaves the room.
+			game.Run("tap PlayWithFriendsButton", "back");
+			friend.Device.RealTime.AcceptInvitation(friend.Invitation.InvitationId, friend);
+			game.Run("wait 0.1");
+			Assert.Equal(("TitleScene", false), (SceneManager.GetActiveScene().name, friend.Connected));
+			Assert.False(MultiplayerManager.Instance.multiplayerGame);
+			game.Run("tap PlayButton");
 
 			// Quick match from both sides pairs them; then the friend leaves.
 			game.Run("tap QuickMatchButton");
