@@ -21,7 +21,7 @@ namespace Tests
 			ToMenu(game);
 		}
 
-		static void ToMenu(Game game) => game.Run("wait 3", "tap PlayButton", "wait 0.1");
+		static void ToMenu(Game game) => game.ToMenu(keepDailyBonus: true);
 
 		static bool Shows(Game game, string path) => game.Find(path) != null;
 

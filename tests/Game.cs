@@ -56,11 +56,11 @@ namespace Tests
 
 		public void Run(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
 
-		/// <summary>From the start to the menu, with the daily bonus of a first visit in the day closed.</summary>
-		public Game ToMenu()
+		/// <summary>From the start to the menu; the daily bonus of a first visit in the day is closed unless kept open.</summary>
+		public Game ToMenu(bool keepDailyBonus = false)
 		{
 			Run("wait 3", "tap PlayButton", "wait 0.1");
-			if (Find("DailyBonus") != null) Run("tap DailyBonus/CloseButton");
+			if (!keepDailyBonus && Find("DailyBonus") != null) Run("tap DailyBonus/CloseButton");
 			return this;
 		}
 

@@ -96,7 +96,7 @@ namespace Tests
 		{
 			using var game = new Game();
 			PlayerPrefs.SetInt("noofTimesPlayed", 4);
-			game.Run("wait 3", "tap PlayButton", "wait 0.1");
+			game.ToMenu(keepDailyBonus: true);
 			Assert.Null(game.Find("LikeUS"));
 			Assert.True(game.Find("DailyBonus").activeSelf);
 			Assert.Contains("button OfflineButton does not respond", RunOutput(game, "tap OfflineButton"));
