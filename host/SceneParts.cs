@@ -33,8 +33,8 @@ namespace BingoHost
 		}
 
 		/// <summary>A card template: 25 cells named cellName, or cellName1-cellName25 when numbered (child 0 the daub,
-		/// child 1 the number, named "Text" as Unity names a button's label, which HighLightingNumbers' first call looks
-		/// up; the free centre takes no tap), then the bars that light on a bingo, and the card's bingo count.</summary>
+		/// child 1 the number, named "Text" as Unity names a button's label; the free centre takes no tap), then the bars
+		/// that light on a bingo, and the card's bingo count.</summary>
 		static GameObject Card(string name, GameObject parent, string cellName, bool numbered, string daubName, Sprite[] bingoType)
 		{
 			GameObject card = Obj(name, parent);

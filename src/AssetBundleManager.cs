@@ -87,6 +87,14 @@ public class AssetBundleManager : MonoBehaviour
 				RemoteFile.OnTriggerCheckIfLowInternetOccurs += ShowAlertWindowForDownloadInterrupt;
 	
 		}
+
+		private void OnDisable ()
+		{
+				MNUseExample.OnTriggerStartDownloadProcess -= MNUseExample_OnTriggerStartDownloadProcess;
+				LoadingScreen.OnTriggerStartDownloadProcessAgain -= MNUseExample_OnTriggerStartDownloadProcess;
+				RemoteFile.OnTriggerCheckForDataConnectionExist -= RemoteFile_OnTriggerCheckForDataConnectionExist;
+				RemoteFile.OnTriggerCheckIfLowInternetOccurs -= ShowAlertWindowForDownloadInterrupt;
+		}
 		//called when hotspot connection was interrupted
 		void RemoteFile_OnTriggerCheckForDataConnectionExist ()
 		{
@@ -179,13 +187,17 @@ public class AssetBundleManager : MonoBehaviour
 						yield return 0;
 				}
 
-				if (download_Scene.isDone) {
+				if (download_Scene.assetBundle != null) {
 						Debug.Log ("^^^^^^^^ Download completed ^^^^^^^^");
 						downloadingText.SetActive (false);
 						loadingText.SetActive (false);
 						PlayerPrefs.SetString ("CheckIfAssetsDownloaded", "true");
 						Debug.Log ("Player prefs= " + PlayerPrefs.HasKey ("CheckIfAssetsDownloaded"));
 						InvokeRepeating ("LoadingBar", 0.5f, 0.05f);
+				} else {//a missing or corrupt copy is fetched again
+						File.Delete (CacheDirectory + "pirateassetbundle");
+						PlayerPrefs.DeleteKey ("CheckIfAssetsDownloaded");
+						ShowAlertWindow ();
 				}	
 		}
 

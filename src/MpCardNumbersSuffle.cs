@@ -14,8 +14,8 @@ public class MpCardNumbersSuffle : MonoBehaviour {
         {
             for (int j = 0; j < MpBingoCardArrayGenerator.columnsOfSourceArray; j++)
             {
-                int Row = (int)(Random.value * (MpBingoCardArrayGenerator.rowsOfSourceArray - 1));
-                int Column = (int)(Random.value * (MpBingoCardArrayGenerator.columnsOfSourceArray - 1));
+                int Row = Random.Range(0, MpBingoCardArrayGenerator.rowsOfSourceArray);
+                int Column = Random.Range(0, MpBingoCardArrayGenerator.columnsOfSourceArray);
 
                 T temp = sourceArray[Row, Column];
                 sourceArray[Row, Column] = sourceArray[i, j];
@@ -29,7 +29,7 @@ public class MpCardNumbersSuffle : MonoBehaviour {
     {
         for (int i = 0; i < MpBingoCardArrayGenerator.columnsOfSourceArray; i++)
         {
-            int A = (int)(Random.value * (MpBingoCardArrayGenerator.rowsOfSourceArray + 2));
+            int A = Random.Range(i, MpBingoCardArrayGenerator.columnsOfSourceArray);
 
             T temp = array[A];
             array[A] = array[i];

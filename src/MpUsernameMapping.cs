@@ -39,7 +39,7 @@ public class MpUsernameMapping : MonoBehaviour
 		WWW www = new WWW (url);
 		yield return www;
 
-		Texture2D texture = new Texture2D (www.texture.width, www.texture.height);
+		Texture2D texture = new Texture2D (2, 2);
 
 		if (!string.IsNullOrEmpty (www.error)) {
 			Debug.Log (www.error);
@@ -56,6 +56,7 @@ public class MpUsernameMapping : MonoBehaviour
 			Debug.Log ("path = " + path);
 			Debug.Log ("Image " + filename + " Saved");
 		}
+		Destroy (texture);
 	}
 
 	/// <summary>

@@ -38,6 +38,18 @@ namespace Tests
 			Assert.Equal("kept", File.ReadAllText(bundle));
 			Assert.Equal(2, PlayerPrefs.GetInt("sessionCountinNumber"));
 			Assert.Equal(userId, PlayerPrefs.GetString("UserID"));
+
+			// Offline with the bundle gone: the network alert, and the bundle is fetched again on Ok.
+			File.Delete(bundle);
+			game.Start();
+			game.Run("network off");
+			game.Wait(3f);
+			Assert.Equal("No Internet Connection", MNP.Pending.Title);
+			Assert.Equal("AssetDownloadScene", SceneManager.GetActiveScene().name);
+			game.Run("network on", "answer Ok");
+			game.Wait(3f);
+			Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);
+			Assert.True(File.Exists(bundle));
 		}
 
 		[Fact]

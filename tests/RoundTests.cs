@@ -84,7 +84,9 @@ namespace Tests
 			Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("NoOfWins"), PlayerPrefs.GetInt("GameWonCount"), PlayerPrefs.GetInt("GameLoseCount")));
 			Assert.Contains("[ads] interstitial loaded", game.TakeOutput());
 
-			game.Run("tap PlayAgainButton", "wait 0.1", "tap PlayButton", "wait 6");
+			game.Run("tap PlayAgainButton", "wait 0.1");
+			Assert.Equal(1000, GameControllerScript.gameController.betAmount);
+			game.Run("tap PlayButton", "wait 6");
 			Assert.Equal("BingoGame", SceneManager.GetActiveScene().name);
 			Assert.NotNull(game.Find(Cell(1, 25)));
 			Assert.Equal("28", game.Find<Text>("RemainingBalls").text);

@@ -38,7 +38,7 @@ namespace BingoMain
 
             if (General.GameControllerScript.gameController.multiPlayerGame)
             {
-                ballAnimationLength = 70;
+                ballAnimationLength = 69;
                 ballCount = 75;
                 gapTime = 4f;
             }

@@ -173,7 +173,7 @@ namespace BingoMain
                 int listOneCount = containerSize - General.GameControllerScript.gameController.listOne.Count;
                 for (int i = 0; i < listOneCount; i++)
                 {
-                    int ra = ran.Next(1, (General.GameControllerScript.gameController.nonBingoCardNumbers.Count - 1));
+                    int ra = ran.Next(0, General.GameControllerScript.gameController.nonBingoCardNumbers.Count);
                     General.GameControllerScript.gameController.container.Add(General.GameControllerScript.gameController.nonBingoCardNumbers[ra]);
                     General.GameControllerScript.gameController.nonBingoCardNumbers.RemoveAt(ra);
                 }

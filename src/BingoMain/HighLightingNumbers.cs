@@ -26,7 +26,8 @@ namespace BingoMain
 
         public void GettingTargetChild(int numberEntered)
         {
-            GameObject.Find("Text" + tempnumberEntered).GetComponent<Text>().color = Color.white;
+            if (tempnumberEntered != null)
+                GameObject.Find("Text" + tempnumberEntered).GetComponent<Text>().color = Color.white;
 
             tempnumberEntered = numberEntered.ToString();
 

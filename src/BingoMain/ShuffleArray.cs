@@ -10,8 +10,8 @@ namespace BingoMain
 			
 				for(int XAxis = 0; XAxis < Cards.columnsOfSourceArray; XAxis++)
 				{
-					int randomRows = (int)(UnityEngine.Random.value * (Cards.rowsOfSourceArray-1));
-					int randomColumns = (int)(UnityEngine.Random.value * (Cards.columnsOfSourceArray-1));
+					int randomRows = UnityEngine.Random.Range(0, Cards.rowsOfSourceArray);
+					int randomColumns = UnityEngine.Random.Range(0, Cards.columnsOfSourceArray);
 
                     T temp = sourceArray[randomRows, randomColumns];
 					sourceArray[randomRows, randomColumns] = sourceArray[YAxis, XAxis];
@@ -26,7 +26,7 @@ namespace BingoMain
         {			
 			for (int XAxis = 0; XAxis < Cards.columnsOfSourceArray; XAxis++) {
 				
-				int randomColumns = (int)(UnityEngine.Random.value * (Cards.rowsOfSourceArray+2));
+				int randomColumns = UnityEngine.Random.Range(XAxis, Cards.columnsOfSourceArray);
 				T temp = array[randomColumns];
 				array[randomColumns] = array[XAxis];
 				array[XAxis] = temp;

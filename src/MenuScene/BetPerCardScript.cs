@@ -61,13 +61,14 @@ namespace MenuScene
 				betIndex = betIndex + 1;
 			}
 			betText.text = bet [betIndex].ToString ("#,##0");
-			GameControllerScript.gameController.betIndex = betIndex;
 			if (GameControllerScript.gameController.multiPlayerGame) {
+				GameControllerScript.gameController.multiplayerBetindex = betIndex;
 				GameControllerScript.gameController.multiplayerBetAmount = bet [betIndex];
 				Debug.Log ("multiplayerBetAmount " + GameControllerScript.gameController.multiplayerBetAmount);
 				PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.multiplayer_betPerCardIndex, betIndex);
 
 			} else {
+				GameControllerScript.gameController.betIndex = betIndex;
 				GameControllerScript.gameController.betPerCard = bet [betIndex];
 				Debug.Log ("betPerCard " + GameControllerScript.gameController.betPerCard);
 				PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.betPerCardIndex, betIndex);
@@ -83,6 +84,7 @@ namespace MenuScene
 				betIndex = betIndex + 1;
 			}
 			betText.text = bet [betIndex].ToString ("#,##0");
+			GameControllerScript.gameController.multiplayerBetindex = betIndex;
 			GameControllerScript.gameController.multiplayerBetAmount = bet [betIndex];
 			PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.multiplayer_betPerCardIndex, betIndex);
 			UpdatePayTable ();
@@ -96,6 +98,7 @@ namespace MenuScene
 				betIndex = betIndex - 1;
 			}
 			betText.text = bet [betIndex].ToString ("#,##0");
+			GameControllerScript.gameController.multiplayerBetindex = betIndex;
 			GameControllerScript.gameController.multiplayerBetAmount = bet [betIndex];
 			PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.multiplayer_betPerCardIndex, betIndex);
 			Debug.Log ("multiplayerBetAmount " + GameControllerScript.gameController.multiplayerBetAmount);
@@ -110,13 +113,14 @@ namespace MenuScene
 				betIndex = betIndex - 1;
 			}
 			betText.text = bet [betIndex].ToString ("#,##0");
-			GameControllerScript.gameController.betIndex = betIndex;
 			if (GameControllerScript.gameController.multiPlayerGame) {
+				GameControllerScript.gameController.multiplayerBetindex = betIndex;
 				GameControllerScript.gameController.multiplayerBetAmount = bet [betIndex];
 				Debug.Log ("multiplayerBetAmount " + GameControllerScript.gameController.multiplayerBetAmount);
 				PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.multiplayer_betPerCardIndex, betIndex);
 
 			} else {
+				GameControllerScript.gameController.betIndex = betIndex;
 				GameControllerScript.gameController.betPerCard = bet [betIndex];
 				Debug.Log ("betPerCard " + GameControllerScript.gameController.betPerCard);
 				PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.betPerCardIndex, betIndex);

@@ -395,7 +395,7 @@ namespace MenuScene
         }
         public int BetAmountReCalculation()
         {
-            int Bet = GameControllerScript.gameController.betPerCard * (GameControllerScript.gameController.CardsPlayed + 1);
+            int Bet = GameControllerScript.gameController.betPerCard * GameControllerScript.gameController.CardsPlayed;
             return Bet;
         }
         public void CoinEffectAnimation()
