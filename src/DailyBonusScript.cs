@@ -454,7 +454,7 @@ public class DailyBonusScript : MonoBehaviour
 		
 		int randomNumber = 0;
 		for (int i = 0; i < 1000000; i++) {
-			randomNumber = (int)UnityEngine.Random.Range (1, 100);
+			randomNumber = UnityEngine.Random.Range (1, 100);
 
 		}
 		return randomNumber;
@@ -467,17 +467,17 @@ public class DailyBonusScript : MonoBehaviour
 		int max = GlobalVariables.variableReference.day5BonusMaxLimit;
 		int min = GlobalVariables.variableReference.day5BonusMinLimit;
 		int bonusRange = 100;
-		int randomNumber = (int)RandomNumberBasedOnProbability ();
+		int randomNumber = RandomNumberBasedOnProbability ();
 		int randomMultiplier;
 		if (randomNumber <= 50) {
 			UnityEngine.Debug.Log ("1500 to 1900");
-			randomMultiplier = (int)UnityEngine.Random.Range (0, 5);
+			randomMultiplier = UnityEngine.Random.Range (0, 5);
 			
 			return randomMultiplier * bonusRange + min;
 				
 		} else if (randomNumber <= 70) {
 			UnityEngine.Debug.Log ("2000 to 2100 ");
-			randomMultiplier = (int)UnityEngine.Random.Range (5, 7);
+			randomMultiplier = UnityEngine.Random.Range (5, 7);
 			return randomMultiplier * bonusRange + min;
 				
 		} else if (randomNumber <= 80) {

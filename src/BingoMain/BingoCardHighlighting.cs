@@ -84,7 +84,7 @@ namespace BingoMain{
 						TheButtonFound.GetComponent<Button> ().interactable = false;//Used to make the interactable property of buttons component in UI to off,which helps to disable clicking the button again
 
 					foreach (Text textColor in TextComponent) {
-						textColor.GetComponent<Text> ().enabled = false;//Used to disable the text component which is used to make the text pressed color to blank 
+						textColor.enabled = false;//Used to disable the text component which is used to make the text pressed color to blank 
 					}
 
 					if (GameControllerScript.gameController.multiPlayerGame) {

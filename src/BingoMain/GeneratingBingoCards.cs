@@ -56,7 +56,7 @@ namespace BingoMain{
 			
 			if(GameControllerScript.gameController.multiPlayerGame){
 
-				GameObject value = (GameObject)Instantiate (GameObject.Find ("BingoSampleCard"));
+				GameObject value = Instantiate (GameObject.Find ("BingoSampleCard"));
 				value.name = "BingoCard" + suffixOfBingoCardInGeneratingBingoCardsClass;
 				Transform temporary = GameObject.Find ("MultiplayerCard").GetComponent<RectTransform> ();
 				value.transform.SetParent(temporary,false);
@@ -79,7 +79,7 @@ namespace BingoMain{
 
 			else{
 
-				GameObject go=(GameObject)Instantiate(GameObject.Find("BingoSampleCard"));
+				GameObject go=Instantiate(GameObject.Find("BingoSampleCard"));
 				dotxPos += 30f; 
 				go.name="BingoCard"+suffixOfBingoCardInGeneratingBingoCardsClass;
 
@@ -101,7 +101,7 @@ namespace BingoMain{
 
 
 
-			GameObject value = (GameObject)Instantiate (GameObject.Find ("OpponentCardWindow"));
+			GameObject value = Instantiate (GameObject.Find ("OpponentCardWindow"));
 			value.name = "OpponentCardBingoCard";
 			Transform temporary = GameObject.Find ("OppCardParent").GetComponent<RectTransform> ();
 			value.transform.SetParent(temporary,false);

@@ -60,13 +60,13 @@ namespace BingoMain
             Image[] temp = this.gameObject.GetComponentsInChildren<Image>();
             foreach (Image numberImages in temp)
             {
-                numberImages.GetComponent<Image>().enabled = false;
+                numberImages.enabled = false;
             }
 
             Text[] temp1 = this.gameObject.GetComponentsInChildren<Text>();
             foreach (Text number in temp1)
             {
-                number.GetComponent<Text>().enabled = false;
+                number.enabled = false;
             }
 
             GameControllerScript.gameController.isShowAllReference = false;
@@ -96,13 +96,13 @@ namespace BingoMain
             Image[] temp = this.gameObject.GetComponentsInChildren<Image>();
             foreach (Image numberImages in temp)
             {
-                numberImages.GetComponent<Image>().enabled = false;
+                numberImages.enabled = false;
             }
 
             Text[] temp1 = this.gameObject.GetComponentsInChildren<Text>();
             foreach (Text number in temp1)
             {
-                number.GetComponent<Text>().enabled = false;
+                number.enabled = false;
             }
 
             GameControllerScript.gameController.isShowAllReference = false;
@@ -132,7 +132,7 @@ namespace BingoMain
                 foreach (Text number in temp)
                 {
 
-                    number.GetComponent<Text>().enabled = true;
+                    number.enabled = true;
 
                 }
             }

@@ -397,7 +397,7 @@ namespace GameScene
 			case 2 :
 				maxtarget = 1;
 				singlePage = true;
-				scrollRect.GetComponent<ScrollRect> ().enabled = false;
+				scrollRect.enabled = false;
 				break;
 
 

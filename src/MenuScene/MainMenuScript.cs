@@ -405,8 +405,8 @@ namespace MenuScene
             oldCoin = PlayerPrefs.GetInt("TotalCoin");
             rewardCoin = oldCoin + 500;
             iTween.ValueTo(gameObject,
-                            iTween.Hash("from", (int)oldCoin,
-                            "to", (int)rewardCoin,
+                            iTween.Hash("from", oldCoin,
+                            "to", rewardCoin,
                             "time", 2.0f,
                             "onupdatetarget", this.gameObject,
                             "onupdate", "ScoreIncrementUpdate",
