@@ -207,7 +207,6 @@ public class AssetBundleManager : MonoBehaviour
 				loadingPercent.text = string.Empty + progressBar.value + "%";
 				if (progressBar.value == 100)
 				{
-						AssetBundle temp_AssetBundle = download_Scene.assetBundle;
 						SceneManager.LoadScene ("TitleScene");
 						CancelInvoke ("LoadingBar");	
 						Debug.Log ("Invoke canceled");

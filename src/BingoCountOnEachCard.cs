@@ -106,7 +106,6 @@ public class BingoCountOnEachCard: MonoBehaviour {
 		string j="OpponentCardBingoCard";
 		string k=i+"/"+j;
 
-		GameObject b = GameObject.Find (j);
 		string patternBarPath = k + "/" + patternBar;
 		GameObject patternBarObject = GameObject.Find (patternBarPath);
 		patternBarObject.GetComponent<Image> ().enabled = true;

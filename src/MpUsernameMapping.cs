@@ -71,19 +71,16 @@ public class MpUsernameMapping : MonoBehaviour
 			Debug.Log (www.error);
 		} else {
 			Debug.Log ("WWW Response!: " + www.text);
-			string str = www.text.ToString ();
 
 			// The JsonData string indexer throws on a missing key, so the response must be an
 			// object that carries UserId, UserName and ProfilePicture.
-			JsonData p = JsonMapper.ToObject (str);
+			JsonData p = JsonMapper.ToObject (www.text);
 		
 			BattleOpponentUserData bu = new BattleOpponentUserData ();
 			bu.UserId = p ["UserId"].ToString ();
 			bu.UserName = p ["UserName"].ToString ();
 			bu.ProfilePicture = p ["ProfilePicture"].ToString ();
-			string userId = bu.UserId;
-			string uName = bu.UserName;
-			GameControllerScript.gameController.randomUserName = uName;
+			GameControllerScript.gameController.randomUserName = bu.UserName;
 			profileImage = bu.ProfilePicture;
 		}
 

@@ -104,8 +104,6 @@ namespace BingoMain{
 			string j="OpponentCardBingoCard";
 			string k=i+"/"+j;
 
-			GameObject b = GameObject.Find (j);
-
 			string CONCATBTNOPP = "Opp" + btn;
 
 			string l=k+"/"+CONCATBTNOPP;
@@ -124,9 +122,7 @@ namespace BingoMain{
 			foreach(int ele in GameControllerScript.gameController.opponentPlayerCardList){
 				if(ele == numOnBall){
 
-					string i="OppCardParent";
 					string j="OpponentCardBingoCard";
-					string k=i+"/"+j;
 
 					GameObject b = GameObject.Find (j);
 

@@ -50,8 +50,6 @@ namespace BingoMain{
 			int j = 0;
 			GameObject CallBingoCard = GameObject.Find("BingoCard" + j);
 
-			GameObject a = GameObject.FindGameObjectWithTag ("MultiplayerGameController");
-
 			int[] CardsArray;
 
 			CardsArray = GameControllerScript.gameController.multiPlayerMyCardList.ToArray();

@@ -107,8 +107,7 @@ namespace BingoMain{
 			value.transform.SetParent(temporary,false);
 			value.transform.GetComponent<RectTransform>().position = GameObject.Find ("OppCardParent").GetComponent<RectTransform>().position;
 			Component[] AllChild = value.GetComponentsInChildren(typeof(Button));
-			Component[] AllChild1 = value.GetComponentsInChildren(typeof(Button));
-			foreach(Component child in AllChild1){
+			foreach(Component child in AllChild){
 				string convertToString= noList[resetForBingoCard].ToString();
 				child.GetComponentInChildren<Text>().text=convertToString;
 				resetForBingoCard++;

@@ -280,7 +280,7 @@ namespace General
 		public static bool HasInternetConnection()
 		{
 			try {
-				IPHostEntry i = Dns.GetHostEntry("www.google.com");
+				Dns.GetHostEntry("www.google.com");
 				return true;
 			}
 			catch {

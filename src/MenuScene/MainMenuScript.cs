@@ -109,7 +109,6 @@ namespace MenuScene
             {// Shows the FB window.
 
                 var storeDate = PlayerPrefs.GetString(NEXTDATETOSHOWFBWINDOW);
-                var testdate = PlayerPrefs.GetString("testing");
                 if (!string.IsNullOrEmpty(storeDate))
                 {
                     nextDateToShowFBWindow = Convert.ToDateTime(PlayerPrefs.GetString(NEXTDATETOSHOWFBWINDOW));
@@ -123,8 +122,7 @@ namespace MenuScene
                     FacebookLikeUs.SetActive(true);
                     GameControllerScript.gameController.isPaused = true;
                     GameControllerScript.gameController.isFBLikeUsWindowEnabled = true;
-                    DateTime curDate = DateTime.Now;
-                    PlayerPrefs.SetString(NEXTDATETOSHOWFBWINDOW, curDate.ToString());
+                    PlayerPrefs.SetString(NEXTDATETOSHOWFBWINDOW, DateTime.Now.ToString());
                     PlayerPrefs.Save();
                 }
             }
@@ -314,9 +312,7 @@ namespace MenuScene
 
             selectGlow.SetActive(true);
             selectGlow.transform.position = cardArray[0].transform.position;
-            int betValue = BetAmountCalculation();
-
-            GameControllerScript.gameController.betAmount = betValue;
+            GameControllerScript.gameController.betAmount = BetAmountCalculation();
         }
         public void PreviousCardSelection(int index)
         {
@@ -328,8 +324,7 @@ namespace MenuScene
 
             selectGlow.SetActive(true);
             selectGlow.transform.position = cardArray[index].transform.position;
-            int betValue = BetAmountReCalculation();
-            GameControllerScript.gameController.betAmount = betValue;
+            GameControllerScript.gameController.betAmount = BetAmountReCalculation();
         }
 
         public void BackToTitleScreen()
@@ -390,13 +385,11 @@ namespace MenuScene
         }
         public int BetAmountCalculation()
         {
-            int Bet = GameControllerScript.gameController.betPerCard * GameControllerScript.gameController.CardsPlayed;
-            return Bet;
+            return GameControllerScript.gameController.betPerCard * GameControllerScript.gameController.CardsPlayed;
         }
         public int BetAmountReCalculation()
         {
-            int Bet = GameControllerScript.gameController.betPerCard * GameControllerScript.gameController.CardsPlayed;
-            return Bet;
+            return GameControllerScript.gameController.betPerCard * GameControllerScript.gameController.CardsPlayed;
         }
         public void CoinEffectAnimation()
         {
