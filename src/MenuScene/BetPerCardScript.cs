@@ -55,7 +55,7 @@ namespace MenuScene
 		public void Addition ()
 		{
 			if (betIndex == numberofBets - 1) { 
-				betIndex = 7;
+				betIndex = numberofBets - 1;
 			} else {
 				GameControllerScript.gameController.PlaySoundEffects (GameControllerScript.AudioEffect.Plus);
 				betIndex = betIndex + 1;
@@ -78,7 +78,7 @@ namespace MenuScene
 		public void MultiplayerAddition ()
 		{
 			if (betIndex == numberofBets - 1) { 
-				betIndex = 7;
+				betIndex = numberofBets - 1;
 			} else {
 				GameControllerScript.gameController.PlaySoundEffects (GameControllerScript.AudioEffect.Plus);
 				betIndex = betIndex + 1;
