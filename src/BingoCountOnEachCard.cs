@@ -22,9 +22,9 @@ public class BingoCountOnEachCard: MonoBehaviour {
 		bonusBingoAnim.GetComponent<Image> ().enabled = false;
 	}
 
-	public void CalCulateBingoCount(int count){
+	public void CalculateBingoCount(int count){
 
-		Debug.Log (" CalCulateBingoCount ^^^^^^^^^^^^^^^^^^^^^^^^^^ ");
+		Debug.Log (" CalculateBingoCount ^^^^^^^^^^^^^^^^^^^^^^^^^^ ");
 		if (GameControllerScript.gameController.multiPlayerGame) {
 			finalBingoCount = count;
 		} else {
@@ -102,11 +102,11 @@ public class BingoCountOnEachCard: MonoBehaviour {
 	}
 
 	void EnableBingoPatternBar(string patternBar){
-		string i="OppCardParent";
-		string j="OpponentCardBingoCard";
-		string k=i+"/"+j;
+		string cardParentName="OppCardParent";
+		string opponentCardName="OpponentCardBingoCard";
+		string opponentCardPath=cardParentName+"/"+opponentCardName;
 
-		string patternBarPath = k + "/" + patternBar;
+		string patternBarPath = opponentCardPath + "/" + patternBar;
 		GameObject patternBarObject = GameObject.Find (patternBarPath);
 		patternBarObject.GetComponent<Image> ().enabled = true;
 	}

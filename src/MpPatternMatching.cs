@@ -22,7 +22,7 @@ public class MpPatternMatching : MonoBehaviour
     public static int bingoCount;
 
 
-    int buttonSuffixOfRows, buttonSufiixOfColumns, buttonSuffixOfRightCross, buttonSuffixOfLeftCross, buttonSuffixOfCorners, lineCross, varyingSuffixOfButton;
+    int buttonSuffixOfRows, buttonSuffixOfColumns, buttonSuffixOfRightCross, buttonSuffixOfLeftCross, buttonSuffixOfCorners, lineCross, varyingSuffixOfButton;
     string patternType;
 
     ArrayList PressedButtonsOfBingoCard = new ArrayList();
@@ -106,37 +106,37 @@ public class MpPatternMatching : MonoBehaviour
             Debug.Log("Vertical Matching !!!!!!!!!!!!!!!!!!!! ");
             if (buttonClicked == "Button" + (1 + varyingSuffixOfButton) || buttonClicked == "Button" + (6 + varyingSuffixOfButton) || buttonClicked == "Button" + (11 + varyingSuffixOfButton) || buttonClicked == "Button" + (16 + varyingSuffixOfButton) || buttonClicked == "Button" + (21 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = 1 + varyingSuffixOfButton;
+                buttonSuffixOfColumns = 1 + varyingSuffixOfButton;
                 lineCross = 1;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (2 + varyingSuffixOfButton) || buttonClicked == "Button" + (7 + varyingSuffixOfButton) || buttonClicked == "Button" + (12 + varyingSuffixOfButton) || buttonClicked == "Button" + (17 + varyingSuffixOfButton) || buttonClicked == "Button" + (22 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = 2 + varyingSuffixOfButton;
+                buttonSuffixOfColumns = 2 + varyingSuffixOfButton;
                 lineCross = 2;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (3 + varyingSuffixOfButton) || buttonClicked == "Button" + (8 + varyingSuffixOfButton) || buttonClicked == "Button" + (13 + varyingSuffixOfButton) || buttonClicked == "Button" + (18 + varyingSuffixOfButton) || buttonClicked == "Button" + (23 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = 3 + varyingSuffixOfButton;
+                buttonSuffixOfColumns = 3 + varyingSuffixOfButton;
                 lineCross = 3;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (4 + varyingSuffixOfButton) || buttonClicked == "Button" + (9 + varyingSuffixOfButton) || buttonClicked == "Button" + (14 + varyingSuffixOfButton) || buttonClicked == "Button" + (19 + varyingSuffixOfButton) || buttonClicked == "Button" + (24 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = 4 + varyingSuffixOfButton;
+                buttonSuffixOfColumns = 4 + varyingSuffixOfButton;
                 lineCross = 4;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (5 + varyingSuffixOfButton) || buttonClicked == "Button" + (10 + varyingSuffixOfButton) || buttonClicked == "Button" + (15 + varyingSuffixOfButton) || buttonClicked == "Button" + (20 + varyingSuffixOfButton) || buttonClicked == "Button" + (25 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = 5 + varyingSuffixOfButton;
+                buttonSuffixOfColumns = 5 + varyingSuffixOfButton;
                 lineCross = 5;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
         }
         else if (patternType == "Diagonal&Corner")
@@ -169,42 +169,42 @@ public class MpPatternMatching : MonoBehaviour
     {
         string stringHorizontalLineCross = horizontalLineCross.ToString();
 
-        foreach (string name in PressedButtonsOfBingoCard)
+        foreach (string firstButton in PressedButtonsOfBingoCard)
         {
-            if (name == "Button" + suffix)
+            if (firstButton == "Button" + suffix)
             {
                 suffix = suffix + 1;
 
-                foreach (string name1 in PressedButtonsOfBingoCard)
+                foreach (string secondButton in PressedButtonsOfBingoCard)
                 {
-                    if (name1 == "Button" + suffix)
+                    if (secondButton == "Button" + suffix)
                     {
                         suffix = suffix + 1;
 
-                        foreach (string name3 in PressedButtonsOfBingoCard)
+                        foreach (string thirdButton in PressedButtonsOfBingoCard)
                         {
-                            if (name3 == "Button" + suffix)
+                            if (thirdButton == "Button" + suffix)
                             {
                                 suffix = suffix + 1;
 
-                                foreach (string name4 in PressedButtonsOfBingoCard)
+                                foreach (string fourthButton in PressedButtonsOfBingoCard)
                                 {
-                                    if (name4 == "Button" + suffix)
+                                    if (fourthButton == "Button" + suffix)
                                     {
                                         suffix = suffix + 1;
 
-                                        foreach (string name5 in PressedButtonsOfBingoCard)
+                                        foreach (string fifthButton in PressedButtonsOfBingoCard)
                                         {
-                                            if (name5 == "Button" + suffix)
+                                            if (fifthButton == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "/HorizontalBar" + stringHorizontalLineCross);
-                                                Debug.Log("NameOfTheGameObject" + OBJECT);
+                                                GameObject RowGreenBar = GameObject.Find(buttonParent + "/HorizontalBar" + stringHorizontalLineCross);
+                                                Debug.Log("NameOfTheGameObject" + RowGreenBar);
                                                 bingoCount++;
 
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.row_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
-                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                 if (General.GameControllerScript.gameController.multiPlayerGame == true)
                                                 {
@@ -218,13 +218,13 @@ public class MpPatternMatching : MonoBehaviour
                                                     }
                                                     else
                                                     {
-                                                        string hoirzontalLineNameCross = "HorizontalBar" + stringHorizontalLineCross;
-                                                        MultiplayerManager.Instance.SendBingoWinUpDate(true, hoirzontalLineNameCross);
+                                                        string horizontalLineNameCross = "HorizontalBar" + stringHorizontalLineCross;
+                                                        MultiplayerManager.Instance.SendBingoWinUpDate(true, horizontalLineNameCross);
                                                     }
 
                                                 }
 
-                                                OBJECT.GetComponent<Image>().enabled = true;
+                                                RowGreenBar.GetComponent<Image>().enabled = true;
 
                                                 break;
                                             }
@@ -245,41 +245,41 @@ public class MpPatternMatching : MonoBehaviour
     void CompletelyHighlightedBingoCardColumns(int suffix, int verticalLineCross, string buttonParent) //VerticalLines
     {
         string stringVerticalLineCross = verticalLineCross.ToString();
-        foreach (string name in PressedButtonsOfBingoCard)
+        foreach (string firstButton in PressedButtonsOfBingoCard)
         {
-            if (name == "Button" + suffix)
+            if (firstButton == "Button" + suffix)
             {
                 suffix += 5;
 
-                foreach (string name1 in PressedButtonsOfBingoCard)
+                foreach (string secondButton in PressedButtonsOfBingoCard)
                 {
-                    if (name1 == "Button" + suffix)
+                    if (secondButton == "Button" + suffix)
                     {
                         suffix += 5;
 
-                        foreach (string name2 in PressedButtonsOfBingoCard)
+                        foreach (string thirdButton in PressedButtonsOfBingoCard)
                         {
-                            if (name2 == "Button" + suffix)
+                            if (thirdButton == "Button" + suffix)
                             {
                                 suffix += 5;
 
-                                foreach (string name3 in PressedButtonsOfBingoCard)
+                                foreach (string fourthButton in PressedButtonsOfBingoCard)
                                 {
-                                    if (name3 == "Button" + suffix)
+                                    if (fourthButton == "Button" + suffix)
                                     {
                                         suffix += 5;
 
-                                        foreach (string name4 in PressedButtonsOfBingoCard)
+                                        foreach (string fifthButton in PressedButtonsOfBingoCard)
                                         {
-                                            if (name4 == "Button" + suffix)
+                                            if (fifthButton == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
+                                                GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
                                                 bingoCount++;
 
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
-                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                 if (General.GameControllerScript.gameController.multiPlayerGame == true)
                                                 {
@@ -299,7 +299,7 @@ public class MpPatternMatching : MonoBehaviour
 
                                                 }
 
-                                                OBJECT.GetComponent<Image>().enabled = true;
+                                                VerticalGreenBar.GetComponent<Image>().enabled = true;
 
                                                 break;
                                             }
@@ -322,41 +322,41 @@ public class MpPatternMatching : MonoBehaviour
 
     void CompletelyHighlightedRightCross(int suffix, string buttonParent) //CrossRight
     {
-        foreach (string name in PressedButtonsOfBingoCard)
+        foreach (string firstButton in PressedButtonsOfBingoCard)
         {
-            if (name == "Button" + suffix)
+            if (firstButton == "Button" + suffix)
             {
                 suffix += 6;
 
-                foreach (string name1 in PressedButtonsOfBingoCard)
+                foreach (string secondButton in PressedButtonsOfBingoCard)
                 {
-                    if (name1 == "Button" + suffix)
+                    if (secondButton == "Button" + suffix)
                     {
                         suffix += 6;
 
-                        foreach (string name2 in PressedButtonsOfBingoCard)
+                        foreach (string thirdButton in PressedButtonsOfBingoCard)
                         {
-                            if (name2 == "Button" + suffix)
+                            if (thirdButton == "Button" + suffix)
                             {
                                 suffix += 6;
 
-                                foreach (string name3 in PressedButtonsOfBingoCard)
+                                foreach (string fourthButton in PressedButtonsOfBingoCard)
                                 {
-                                    if (name3 == "Button" + suffix)
+                                    if (fourthButton == "Button" + suffix)
                                     {
                                         suffix += 6;
 
-                                        foreach (string name4 in PressedButtonsOfBingoCard)
+                                        foreach (string fifthButton in PressedButtonsOfBingoCard)
                                         {
-                                            if (name4 == "Button" + suffix)
+                                            if (fifthButton == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "/CrossBarRight");
+                                                GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarRight");
                                                 bingoCount++;
 
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
-                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                 if (General.GameControllerScript.gameController.multiPlayerGame == true)
                                                 {
@@ -376,7 +376,7 @@ public class MpPatternMatching : MonoBehaviour
 
                                                 }
 
-                                                OBJECT.GetComponent<Image>().enabled = true;
+                                                RightdiagonalGreenBar.GetComponent<Image>().enabled = true;
 
                                                 break;
                                             }
@@ -396,40 +396,40 @@ public class MpPatternMatching : MonoBehaviour
     }
     void CompletelyHighlightedLeftCross(int suffix, string buttonParent) //CrossLeft
     {
-        foreach (string name in PressedButtonsOfBingoCard)
+        foreach (string firstButton in PressedButtonsOfBingoCard)
         {
-            if (name == "Button" + suffix)
+            if (firstButton == "Button" + suffix)
             {
                 suffix += 4;
 
-                foreach (string name1 in PressedButtonsOfBingoCard)
+                foreach (string secondButton in PressedButtonsOfBingoCard)
                 {
-                    if (name1 == "Button" + suffix)
+                    if (secondButton == "Button" + suffix)
                     {
                         suffix += 4;
 
-                        foreach (string name2 in PressedButtonsOfBingoCard)
+                        foreach (string thirdButton in PressedButtonsOfBingoCard)
                         {
-                            if (name2 == "Button" + suffix)
+                            if (thirdButton == "Button" + suffix)
                             {
                                 suffix += 4;
 
-                                foreach (string name3 in PressedButtonsOfBingoCard)
+                                foreach (string fourthButton in PressedButtonsOfBingoCard)
                                 {
-                                    if (name3 == "Button" + suffix)
+                                    if (fourthButton == "Button" + suffix)
                                     {
                                         suffix += 4;
 
-                                        foreach (string name4 in PressedButtonsOfBingoCard)
+                                        foreach (string fifthButton in PressedButtonsOfBingoCard)
                                         {
-                                            if (name4 == "Button" + suffix)
+                                            if (fifthButton == "Button" + suffix)
                                             {
-                                                GameObject OBJECT = GameObject.Find(buttonParent + "/CrossBarLeft");
+                                                GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                 bingoCount++;
                                                 MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
-                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                 if (General.GameControllerScript.gameController.multiPlayerGame == true)
                                                 {
@@ -450,7 +450,7 @@ public class MpPatternMatching : MonoBehaviour
                                                 }
 
 
-                                                OBJECT.GetComponent<Image>().enabled = true;
+                                                LeftdiagonalGreenBar.GetComponent<Image>().enabled = true;
 
                                                 break;
                                             }
@@ -470,34 +470,34 @@ public class MpPatternMatching : MonoBehaviour
     }
     void CompletelyHighlightedCorners(int suffix, string buttonParent) //4Corners
     {
-        foreach (string name in PressedButtonsOfBingoCard)
+        foreach (string firstButton in PressedButtonsOfBingoCard)
         {
-            if (name == "Button" + suffix)
+            if (firstButton == "Button" + suffix)
             {
                 suffix += 4;
 
-                foreach (string name1 in PressedButtonsOfBingoCard)
+                foreach (string secondButton in PressedButtonsOfBingoCard)
                 {
-                    if (name1 == "Button" + suffix)
+                    if (secondButton == "Button" + suffix)
                     {
                         suffix += 16;
 
-                        foreach (string name2 in PressedButtonsOfBingoCard)
+                        foreach (string thirdButton in PressedButtonsOfBingoCard)
                         {
-                            if (name2 == "Button" + suffix)
+                            if (thirdButton == "Button" + suffix)
                             {
                                 suffix += 4;
 
-                                foreach (string name3 in PressedButtonsOfBingoCard)
+                                foreach (string fourthButton in PressedButtonsOfBingoCard)
                                 {
-                                    if (name3 == "Button" + suffix)
+                                    if (fourthButton == "Button" + suffix)
                                     {
-                                        GameObject OBJECT = GameObject.Find(buttonParent + "/4Corners");
+                                        GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "/4Corners");
                                         bingoCount++;
                                         MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                         GameObject BingoCountObject = GameObject.Find(buttonParent);
                                         Debug.Log("buttonParent object name " + BingoCountObject.name);
-                                        BingoCountObject.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                        BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                         if (General.GameControllerScript.gameController.multiPlayerGame == true)
                                         {
@@ -517,7 +517,7 @@ public class MpPatternMatching : MonoBehaviour
 
                                         }
 
-                                        OBJECT.GetComponent<Image>().enabled = true;
+                                        FourCornerCrossedOut.GetComponent<Image>().enabled = true;
 
                                         break;
                                     }

@@ -15,14 +15,14 @@ namespace BingoMain
         public float startTime;
         public float gapTime;
         private int ballCount = 30;
-        private int variableToBeUsedInFirstRollFunction;
-        private int variableToBeUsedInSecondRollFunction;
-        private int variableToBeUsedInThirdRollFunction;
-        private int variableToBeUsedInFourthRollFunction;
-        private int variableToBeUsedInFifthRollFunction;
-        private int variableToBeUsedInDestroyBallFunction;
-        private int variableToBeUsedInFellDownFunction;
-        private int variableToBeUsedInDisableFunction;
+        private int suffixOfFirstRollBall;
+        private int suffixOfSecondRollBall;
+        private int suffixOfThirdRollBall;
+        private int suffixOfFourthRollBall;
+        private int suffixOfFifthRollBall;
+        private int suffixOfBallToDestroy;
+        private int suffixOfFallingBall;
+        private int suffixOfBallToDisable;
         private GameObject highLightObject;
 
         private void Awake()
@@ -53,14 +53,14 @@ namespace BingoMain
         {
             highLightObject = GameObject.Find("BingoCardHighlighting");
             startTime = 5f;
-            variableToBeUsedInFirstRollFunction = 1;
-            variableToBeUsedInSecondRollFunction = 1;
-            variableToBeUsedInThirdRollFunction = 1;
-            variableToBeUsedInFourthRollFunction = 1;
-            variableToBeUsedInFifthRollFunction = 1;
-            variableToBeUsedInDestroyBallFunction = 1;
-            variableToBeUsedInDisableFunction = 1;
-            variableToBeUsedInFellDownFunction = 1;
+            suffixOfFirstRollBall = 1;
+            suffixOfSecondRollBall = 1;
+            suffixOfThirdRollBall = 1;
+            suffixOfFourthRollBall = 1;
+            suffixOfFifthRollBall = 1;
+            suffixOfBallToDestroy = 1;
+            suffixOfBallToDisable = 1;
+            suffixOfFallingBall = 1;
             InstanceOfTheBall = new GameObject();
             Invoke("BallFellDown", 0.5f);
             Invoke("FirstRollFunction", startTime);
@@ -95,18 +95,18 @@ namespace BingoMain
         public void ToStartCoroutine(GameObject tempGameObject)
         {
             InstanceOfTheBall = tempGameObject;
-            Animator animControlller = InstanceOfTheBall.GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("Pop") as RuntimeAnimatorController;
+            Animator animController = InstanceOfTheBall.GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("Pop") as RuntimeAnimatorController;
         }
 
         #endregion
         public void BallFellDown()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInFellDownFunction).GetComponent<Animator>();
-            generatedBallObject = GameObject.Find("Ball" + variableToBeUsedInFellDownFunction);
+            Animator animController = GameObject.Find("Ball" + suffixOfFallingBall).GetComponent<Animator>();
+            generatedBallObject = GameObject.Find("Ball" + suffixOfFallingBall);
             numberOnBall = int.Parse(generatedBallObject.transform.GetChild(1).GetComponent<Text>().text);
             Debug.Log("ball num " + numberOnBall);
-            animControlller.Play("PopInAndOut");
+            animController.Play("PopInAndOut");
             General.GameControllerScript.gameController.AudioNumberCalling(numberOnBall);
             GameObject myReferenceObject = GameObject.Find("NumberReference");
             myReferenceObject.GetComponent<HighLightingNumbers>().GettingTargetChild(numberOnBall);
@@ -117,56 +117,56 @@ namespace BingoMain
             }
             remainingBallText.GetComponent<Text>().text = "" + (ballCount -= 1);
             ballsCountObject.GetComponent<Animator>().Play("BallCountAnim");
-            variableToBeUsedInFellDownFunction++;
+            suffixOfFallingBall++;
         }
         void FirstRollFunction()
         {
             Invoke("BallFellDown", 0.5f);
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInFirstRollFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("1stRoll") as RuntimeAnimatorController;
-            variableToBeUsedInFirstRollFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfFirstRollBall).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("1stRoll") as RuntimeAnimatorController;
+            suffixOfFirstRollBall++;
         }
         void SecondRollFunction()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInSecondRollFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("2ndRoll") as RuntimeAnimatorController;
-            variableToBeUsedInSecondRollFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfSecondRollBall).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("2ndRoll") as RuntimeAnimatorController;
+            suffixOfSecondRollBall++;
 
         }
         void ThirdRollFunction()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInThirdRollFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("3rdRoll") as RuntimeAnimatorController;
-            variableToBeUsedInThirdRollFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfThirdRollBall).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("3rdRoll") as RuntimeAnimatorController;
+            suffixOfThirdRollBall++;
 
         }
         void FourthRollFunction()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInFourthRollFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("4thRoll") as RuntimeAnimatorController;
-            variableToBeUsedInFourthRollFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfFourthRollBall).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("4thRoll") as RuntimeAnimatorController;
+            suffixOfFourthRollBall++;
 
         }
 
         void FifthRollFunction()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInFifthRollFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("5thRoll") as RuntimeAnimatorController;
-            variableToBeUsedInFifthRollFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfFifthRollBall).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("5thRoll") as RuntimeAnimatorController;
+            suffixOfFifthRollBall++;
 
         }
         void BallDisableFunction()
         {
-            Animator animControlller = GameObject.Find("Ball" + variableToBeUsedInDisableFunction).GetComponent<Animator>();
-            animControlller.runtimeAnimatorController = Resources.Load("Ball Disable") as RuntimeAnimatorController;
-            variableToBeUsedInDisableFunction++;
+            Animator animController = GameObject.Find("Ball" + suffixOfBallToDisable).GetComponent<Animator>();
+            animController.runtimeAnimatorController = Resources.Load("Ball Disable") as RuntimeAnimatorController;
+            suffixOfBallToDisable++;
             Invoke("DestroyingBall", 1f);
         }
         void DestroyingBall()
         {
-            GameObject ball = GameObject.Find("Ball" + variableToBeUsedInDestroyBallFunction);
+            GameObject ball = GameObject.Find("Ball" + suffixOfBallToDestroy);
             Destroy(ball);
-            variableToBeUsedInDestroyBallFunction++;
+            suffixOfBallToDestroy++;
         }
 
         void RandomPlayerAutoDaub()

@@ -25,7 +25,7 @@ namespace BingoMain
         private BingoBallController ballController;
         public GameObject bingoCelebrationObject;
         public GameObject bingoAnim;
-        GeneratingRandomBalls RefeferenceForGeneratingRandomBallsClass = new GeneratingRandomBalls();
+        GeneratingRandomBalls ReferenceForGeneratingRandomBallsClass = new GeneratingRandomBalls();
         BingoCardHighlighting ReferenceForCardHighlighting = new BingoCardHighlighting();
         BlinkingOfTheNumOnCard ReferenceForBlinkingOftheNum = new BlinkingOfTheNumOnCard();
         HighLightingNumbers ReferenceForChangeInBackGroundColorOfNumberInReference = new HighLightingNumbers();
@@ -80,8 +80,8 @@ namespace BingoMain
                 for (int i = 0; i < ballList.Count; i++)
                 {
                     int randomNumberOnTheBall = ballList[i];
-                    GameObject hignlighting = GameObject.Find("BingoCardHighlighting");
-                    hignlighting.GetComponent<BingoCardHighlighting>().GeneratedNumber(randomNumberOnTheBall);
+                    GameObject highlighting = GameObject.Find("BingoCardHighlighting");
+                    highlighting.GetComponent<BingoCardHighlighting>().GeneratedNumber(randomNumberOnTheBall);
                     yield return new WaitForSeconds(ballAnimationScript.gapTime);
                     BlinkingOfTheNumOnCard ReferenceForBlinkingOftheNum = new BlinkingOfTheNumOnCard();
                     ReferenceForBlinkingOftheNum.GeneratedBall(randomNumberOnTheBall);
@@ -114,7 +114,7 @@ namespace BingoMain
             for (int j = 0; j < ballList.Count; j++)
             {
                 int i = ballList[j];
-                RefeferenceForGeneratingRandomBallsClass.ReceivingNumberFromBallsClass(i);
+                ReferenceForGeneratingRandomBallsClass.ReceivingNumberFromBallsClass(i);
                 if (j == 29)
                 {
                     break;
@@ -127,7 +127,7 @@ namespace BingoMain
             for (int j = 0; j < ballList.Count; j++)
             {
                 int i = ballList[j];
-                RefeferenceForGeneratingRandomBallsClass.ReceivingNumberFromBallsClass(i);
+                ReferenceForGeneratingRandomBallsClass.ReceivingNumberFromBallsClass(i);
             }
         }
         public void EndGameButtonMethod()
@@ -173,9 +173,9 @@ namespace BingoMain
                 int listOneCount = containerSize - General.GameControllerScript.gameController.listOne.Count;
                 for (int i = 0; i < listOneCount; i++)
                 {
-                    int ra = ran.Next(0, General.GameControllerScript.gameController.nonBingoCardNumbers.Count);
-                    General.GameControllerScript.gameController.container.Add(General.GameControllerScript.gameController.nonBingoCardNumbers[ra]);
-                    General.GameControllerScript.gameController.nonBingoCardNumbers.RemoveAt(ra);
+                    int randomIndex = ran.Next(0, General.GameControllerScript.gameController.nonBingoCardNumbers.Count);
+                    General.GameControllerScript.gameController.container.Add(General.GameControllerScript.gameController.nonBingoCardNumbers[randomIndex]);
+                    General.GameControllerScript.gameController.nonBingoCardNumbers.RemoveAt(randomIndex);
                 }
             }
         }

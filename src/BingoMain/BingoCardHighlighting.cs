@@ -14,11 +14,11 @@ namespace BingoMain{
 		MpPatternMatching multiplayerMatchingScript;
 		string automaticButtonDaub;
 		ArrayList clickedButtons;
-		ArrayList OpponetUserclickedButtons;
+		ArrayList OpponentUserclickedButtons;
 
 		void Start () {
 			clickedButtons = new ArrayList ();
-			OpponetUserclickedButtons = new ArrayList ();
+			OpponentUserclickedButtons = new ArrayList ();
 			if (GameControllerScript.gameController.multiPlayerGame) {
 				MatchedLine = GameObject.FindGameObjectWithTag ("MatchedLine"); //for calling matched script
 				multiplayerMatchingScript = MatchedLine.GetComponent<MpPatternMatching> (); //getting the component of matching script
@@ -52,9 +52,9 @@ namespace BingoMain{
 		public void ToKnowClick(Button TheButtonClicked){//when button is pressed
 
 			string TheButtonClickedString = TheButtonClicked.name;// used to get the name of the button and store it in a variable
-			string TheButtonClickedStringTransform = TheButtonClicked.transform.parent.name;// used to get the name of the parent of the button and store it in a variable
+			string TheButtonClickedParentName = TheButtonClicked.transform.parent.name;// used to get the name of the parent of the button and store it in a variable
 			//getting  the buttons that are clicked using GameObject.Find with the path of the parent name of the buttonbelongs to and button name
-			GameObject TheButtonFound = GameObject.Find(TheButtonClickedStringTransform + "/" + TheButtonClickedString);//Find function is used to find the GameObject with the chose name
+			GameObject TheButtonFound = GameObject.Find(TheButtonClickedParentName + "/" + TheButtonClickedString);//Find function is used to find the GameObject with the chose name
 			string TheTextInsideClickedButton = TheButtonFound.GetComponentInChildren<Text> ().text;//getting the text from the clicked button
 
 
@@ -88,9 +88,9 @@ namespace BingoMain{
 					}
 
 					if (GameControllerScript.gameController.multiPlayerGame) {
-						multiplayerMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedStringTransform);
+						multiplayerMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedParentName);
 					} else {
-						offlineMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedStringTransform);
+						offlineMatchingScript.GettingButtonNameAndItsParent (TheButtonClickedString,TheButtonClickedParentName);
 					}
 
 				}
@@ -100,20 +100,20 @@ namespace BingoMain{
 
 		public void OppPlayerDaub(string btn){
 
-			string i="OppCardParent";
-			string j="OpponentCardBingoCard";
-			string k=i+"/"+j;
+			string cardParentName="OppCardParent";
+			string opponentCardName="OpponentCardBingoCard";
+			string opponentCardPath=cardParentName+"/"+opponentCardName;
 
-			string CONCATBTNOPP = "Opp" + btn;
+			string opponentButtonName = "Opp" + btn;
 
-			string l=k+"/"+CONCATBTNOPP;
+			string opponentButtonPath=opponentCardPath+"/"+opponentButtonName;
 
-			GameObject a = GameObject.Find (l);
+			GameObject opponentButton = GameObject.Find (opponentButtonPath);
 
-			GameObject.Find(l+"/OppHighLight").GetComponent<Image>().enabled = true;
-			GameObject.Find(l+"/OppHighLight").GetComponent<Animator>().Play("BombAnim");
+			GameObject.Find(opponentButtonPath+"/OppHighLight").GetComponent<Image>().enabled = true;
+			GameObject.Find(opponentButtonPath+"/OppHighLight").GetComponent<Animator>().Play("BombAnim");
 
-			a.GetComponentInChildren<Text> ().enabled = false;
+			opponentButton.GetComponentInChildren<Text> ().enabled = false;
 
 		}
 
@@ -122,23 +122,23 @@ namespace BingoMain{
 			foreach(int ele in GameControllerScript.gameController.opponentPlayerCardList){
 				if(ele == numOnBall){
 
-					string j="OpponentCardBingoCard";
+					string opponentCardName="OpponentCardBingoCard";
 
-					GameObject b = GameObject.Find (j);
+					GameObject opponentCard = GameObject.Find (opponentCardName);
 
 
-					Component[] AllChild = b.GetComponentsInChildren (typeof(Button));
+					Component[] AllChild = opponentCard.GetComponentsInChildren (typeof(Button));
 
 					foreach(Component child in AllChild){
 						if(child.GetComponentInChildren<Text>().text == numOnBall.ToString()){
 
 							if(child.name != "Button38"){
 
-								OpponetUserclickedButtons.Add (child.name);
+								OpponentUserclickedButtons.Add (child.name);
 
-								if (OpponetUserclickedButtons.Count > 1) {
-									Debug.Log (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "OppHighLight");
-									GameObject.Find (OpponetUserclickedButtons [OpponetUserclickedButtons.Count - 2].ToString() + "/OppHighLight").GetComponent<Animator> ().Play ("BarrelIdle");
+								if (OpponentUserclickedButtons.Count > 1) {
+									Debug.Log (OpponentUserclickedButtons [OpponentUserclickedButtons.Count - 2].ToString() + "OppHighLight");
+									GameObject.Find (OpponentUserclickedButtons [OpponentUserclickedButtons.Count - 2].ToString() + "/OppHighLight").GetComponent<Animator> ().Play ("BarrelIdle");
 								}
 
 								GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.MpOpponentDaubAudio);
@@ -153,7 +153,7 @@ namespace BingoMain{
 
 					GameObject mp = GameObject.FindGameObjectWithTag ("MatchedLine"); //for calling matched script
 					MpPatternMatching matchScript = mp.GetComponent<MpPatternMatching> ();
-					matchScript.GettingButtonNameAndItsParent (automaticButtonDaub,j);
+					matchScript.GettingButtonNameAndItsParent (automaticButtonDaub,opponentCardName);
 				}
 
 			}

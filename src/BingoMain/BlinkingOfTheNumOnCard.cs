@@ -7,8 +7,8 @@ namespace BingoMain{
 
 		string numberOnTheBall;
 
-		public void GeneratedBall(int numberGeneratred){
-			numberOnTheBall = numberGeneratred.ToString ();
+		public void GeneratedBall(int numberGenerated){
+			numberOnTheBall = numberGenerated.ToString ();
 
 			if (GameControllerScript.gameController.multiPlayerGame) {
 				BlinkingTextOnMultiplayerCard ();
@@ -29,10 +29,10 @@ namespace BingoMain{
 						foreach(Component child in AllChild){
 							if(child.GetComponentInChildren<Text>().text==numberOnTheBall){
 
-								GameObject b = GameObject.Find ("BingoCard"+j+"/"+child.name);
+								GameObject buttonObject = GameObject.Find ("BingoCard"+j+"/"+child.name);
 
-								GameObject a = b.transform.GetChild (1).gameObject;
-								Animator anim = a.GetComponent<Animator> ();
+								GameObject numberObject = buttonObject.transform.GetChild (1).gameObject;
+								Animator anim = numberObject.GetComponent<Animator> ();
 
 								anim.enabled = true;
 
@@ -66,10 +66,10 @@ namespace BingoMain{
 						if(child.GetComponentInChildren<Text>().text==numberOnTheBall){
 
 							Debug.Log("BLINKING CALLING");
-							GameObject b = GameObject.Find ("BingoCard"+j+"/"+child.name);
+							GameObject buttonObject = GameObject.Find ("BingoCard"+j+"/"+child.name);
 
-							GameObject aa = b.transform.GetChild (1).gameObject;
-							Animator anim =aa.GetComponent<Animator> ();
+							GameObject numberObject = buttonObject.transform.GetChild (1).gameObject;
+							Animator anim =numberObject.GetComponent<Animator> ();
 
 							anim.enabled = true;//True to enable the animation view in the game
 

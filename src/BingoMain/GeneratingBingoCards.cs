@@ -9,7 +9,7 @@ namespace BingoMain{
 	public class GeneratingBingoCards : MonoBehaviour {
 		int resetForBingoCard=0;
 		public static int suffixOfBingoCardInGeneratingBingoCardsClass;
-		public static float tempVariableForPositioningOfCards=-120f;
+		public static float nextCardPositionX=-120f;
 		static float dotxPos = -50f; 
 		public int[] NumbersOfCardIn1DArray=new int[25];
 		static int buttonIndex;
@@ -18,7 +18,7 @@ namespace BingoMain{
 
 		void Start () {
 			suffixOfBingoCardInGeneratingBingoCardsClass=0;
-			tempVariableForPositioningOfCards=0; 
+			nextCardPositionX=0; 
 			buttonIndex = 0;
 
 		}
@@ -56,13 +56,13 @@ namespace BingoMain{
 			
 			if(GameControllerScript.gameController.multiPlayerGame){
 
-				GameObject value = Instantiate (GameObject.Find ("BingoSampleCard"));
-				value.name = "BingoCard" + suffixOfBingoCardInGeneratingBingoCardsClass;
-				Transform temporary = GameObject.Find ("MultiplayerCard").GetComponent<RectTransform> ();
-				value.transform.SetParent(temporary,false);
-				value.transform.GetComponent<RectTransform>().position = GameObject.Find ("MultiplayerCard").GetComponent<RectTransform>().position;
+				GameObject card = Instantiate (GameObject.Find ("BingoSampleCard"));
+				card.name = "BingoCard" + suffixOfBingoCardInGeneratingBingoCardsClass;
+				Transform cardParent = GameObject.Find ("MultiplayerCard").GetComponent<RectTransform> ();
+				card.transform.SetParent(cardParent,false);
+				card.transform.GetComponent<RectTransform>().position = GameObject.Find ("MultiplayerCard").GetComponent<RectTransform>().position;
 
-				Component[] AllChild = value.GetComponentsInChildren(typeof(Button));
+				Component[] AllChild = card.GetComponentsInChildren(typeof(Button));
 
 				foreach(Component child in AllChild){
 					child.name = "Button" + ++buttonIndex;
@@ -79,16 +79,16 @@ namespace BingoMain{
 
 			else{
 
-				GameObject go=Instantiate(GameObject.Find("BingoSampleCard"));
+				GameObject card=Instantiate(GameObject.Find("BingoSampleCard"));
 				dotxPos += 30f; 
-				go.name="BingoCard"+suffixOfBingoCardInGeneratingBingoCardsClass;
+				card.name="BingoCard"+suffixOfBingoCardInGeneratingBingoCardsClass;
 
 
-				go.transform.SetParent(GameObject.FindGameObjectWithTag("ScrollContainer").GetComponent<RectTransform>(),false);
-				go.GetComponent<RectTransform>().anchoredPosition=new Vector2(tempVariableForPositioningOfCards,0f);
-				tempVariableForPositioningOfCards=tempVariableForPositioningOfCards+240f;
+				card.transform.SetParent(GameObject.FindGameObjectWithTag("ScrollContainer").GetComponent<RectTransform>(),false);
+				card.GetComponent<RectTransform>().anchoredPosition=new Vector2(nextCardPositionX,0f);
+				nextCardPositionX=nextCardPositionX+240f;
 
-				Component[] AllChild = go.GetComponentsInChildren(typeof(Button));
+				Component[] AllChild = card.GetComponentsInChildren(typeof(Button));
 
 				foreach(Component child in AllChild){
 					child.name = "Button" + ++buttonIndex;
@@ -101,12 +101,12 @@ namespace BingoMain{
 
 
 
-			GameObject value = Instantiate (GameObject.Find ("OpponentCardWindow"));
-			value.name = "OpponentCardBingoCard";
-			Transform temporary = GameObject.Find ("OppCardParent").GetComponent<RectTransform> ();
-			value.transform.SetParent(temporary,false);
-			value.transform.GetComponent<RectTransform>().position = GameObject.Find ("OppCardParent").GetComponent<RectTransform>().position;
-			Component[] AllChild = value.GetComponentsInChildren(typeof(Button));
+			GameObject card = Instantiate (GameObject.Find ("OpponentCardWindow"));
+			card.name = "OpponentCardBingoCard";
+			Transform cardParent = GameObject.Find ("OppCardParent").GetComponent<RectTransform> ();
+			card.transform.SetParent(cardParent,false);
+			card.transform.GetComponent<RectTransform>().position = GameObject.Find ("OppCardParent").GetComponent<RectTransform>().position;
+			Component[] AllChild = card.GetComponentsInChildren(typeof(Button));
 			foreach(Component child in AllChild){
 				string convertToString= noList[resetForBingoCard].ToString();
 				child.GetComponentInChildren<Text>().text=convertToString;

@@ -28,17 +28,17 @@ namespace BingoMain
             {
                 //Instantiating B colunm if the number is lies between 1-15
 
-                GameObject TempObject = GameObject.Instantiate(GameObject.Find("B-Column"));
+                GameObject ballObject = GameObject.Instantiate(GameObject.Find("B-Column"));
 
-                TempObject.name = "Ball" + suffixofRandomBall;
-                TempObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
+                ballObject.name = "Ball" + suffixofRandomBall;
+                ballObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
 
                
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
                 
                 suffixofRandomBall = suffixofRandomBall + 1;
-                ReferenceOfBallInstance.ToStartCoroutine(TempObject);
+                ReferenceOfBallInstance.ToStartCoroutine(ballObject);
 
             }
 
@@ -46,16 +46,16 @@ namespace BingoMain
             {
                 //Instantiating I colunm if the number is lies between 16-30
 
-                GameObject TempObject = GameObject.Instantiate(GameObject.Find("I-Column"));
-                TempObject.name = "Ball" + suffixofRandomBall;
-                TempObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
+                GameObject ballObject = GameObject.Instantiate(GameObject.Find("I-Column"));
+                ballObject.name = "Ball" + suffixofRandomBall;
+                ballObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
 
 
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
 
                 suffixofRandomBall = suffixofRandomBall + 1;
-                ReferenceOfBallInstance.ToStartCoroutine(TempObject);
+                ReferenceOfBallInstance.ToStartCoroutine(ballObject);
 
             }
 
@@ -64,16 +64,16 @@ namespace BingoMain
                 //Instantiating N colunm if the number is lies between 31-45
 
 
-                GameObject TempObject = GameObject.Instantiate(GameObject.Find("N-Column"));
-                TempObject.name = "Ball" + suffixofRandomBall;
-                TempObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
+                GameObject ballObject = GameObject.Instantiate(GameObject.Find("N-Column"));
+                ballObject.name = "Ball" + suffixofRandomBall;
+                ballObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
 
                 
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
                 
                 suffixofRandomBall = suffixofRandomBall + 1;
-                ReferenceOfBallInstance.ToStartCoroutine(TempObject);
+                ReferenceOfBallInstance.ToStartCoroutine(ballObject);
 
             }
 
@@ -82,16 +82,16 @@ namespace BingoMain
                 //Instantiating G colunm if the number is lies between 46-60
 
 
-                GameObject TempObject = GameObject.Instantiate(GameObject.Find("G-Column"));
-                TempObject.name = "Ball" + suffixofRandomBall;
-                TempObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
+                GameObject ballObject = GameObject.Instantiate(GameObject.Find("G-Column"));
+                ballObject.name = "Ball" + suffixofRandomBall;
+                ballObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
 
                 
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
 
                 suffixofRandomBall = suffixofRandomBall + 1;
-                ReferenceOfBallInstance.ToStartCoroutine(TempObject);
+                ReferenceOfBallInstance.ToStartCoroutine(ballObject);
             }
 
             else if (receivedNumber > 60 && receivedNumber <= 75)
@@ -99,16 +99,16 @@ namespace BingoMain
                 //Instantiating O colunm if the number is lies between 61-75
 
 
-                GameObject TempObject = GameObject.Instantiate(GameObject.Find("O-Column"));
-                TempObject.name = "Ball" + suffixofRandomBall;
-                TempObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
+                GameObject ballObject = GameObject.Instantiate(GameObject.Find("O-Column"));
+                ballObject.name = "Ball" + suffixofRandomBall;
+                ballObject.transform.SetParent(GameObject.Find("RandomBallsGenerator").transform, false);
 
 
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
-                TempObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].text = receivedNumber.ToString ();
+                ballObject.GetComponent<GeneratingRandomBalls>().NumberToBeDisplayedOnBall[0].color = Color.black;
 
                 suffixofRandomBall = suffixofRandomBall + 1;
-                ReferenceOfBallInstance.ToStartCoroutine(TempObject);
+                ReferenceOfBallInstance.ToStartCoroutine(ballObject);
             }
         }
     }

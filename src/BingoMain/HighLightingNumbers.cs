@@ -7,7 +7,7 @@ namespace BingoMain
     public class HighLightingNumbers : MonoBehaviour
     {
 
-        string tempnumberEntered;
+        string lastNumberEntered;
 
         public GameObject referenceWindowClose;
 
@@ -26,10 +26,10 @@ namespace BingoMain
 
         public void GettingTargetChild(int numberEntered)
         {
-            if (tempnumberEntered != null)
-                GameObject.Find("Text" + tempnumberEntered).GetComponent<Text>().color = Color.white;
+            if (lastNumberEntered != null)
+                GameObject.Find("Text" + lastNumberEntered).GetComponent<Text>().color = Color.white;
 
-            tempnumberEntered = numberEntered.ToString();
+            lastNumberEntered = numberEntered.ToString();
 
             if (numberEntered > 0 && numberEntered <= 75)
             {
@@ -38,11 +38,11 @@ namespace BingoMain
 
                 {
                     GameObject.Find("CurrentNumber1").GetComponent<RectTransform>().position
-               = GameObject.Find("Text" + tempnumberEntered).GetComponent<RectTransform>().position;
+               = GameObject.Find("Text" + lastNumberEntered).GetComponent<RectTransform>().position;
 
                 }
 
-                GameObject.Find("Text" + tempnumberEntered).GetComponent<Text>().color = Color.red;
+                GameObject.Find("Text" + lastNumberEntered).GetComponent<Text>().color = Color.red;
             }
         }
 
@@ -57,14 +57,14 @@ namespace BingoMain
             GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
 
             isShowingReference = false;
-            Image[] temp = this.gameObject.GetComponentsInChildren<Image>();
-            foreach (Image numberImages in temp)
+            Image[] images = this.gameObject.GetComponentsInChildren<Image>();
+            foreach (Image numberImages in images)
             {
                 numberImages.enabled = false;
             }
 
-            Text[] temp1 = this.gameObject.GetComponentsInChildren<Text>();
-            foreach (Text number in temp1)
+            Text[] texts = this.gameObject.GetComponentsInChildren<Text>();
+            foreach (Text number in texts)
             {
                 number.enabled = false;
             }
@@ -78,13 +78,13 @@ namespace BingoMain
 
             if (panel.name == "Panel")
             {
-                RectTransform temp0 = panel.GetComponent<RectTransform>();
-                temp0.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                RectTransform panelTransform = panel.GetComponent<RectTransform>();
+                panelTransform.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
             }
             else
             {
-                RectTransform temp2 = panel.GetComponent<RectTransform>();
-                temp2.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+                RectTransform panelTransform = panel.GetComponent<RectTransform>();
+                panelTransform.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
             }
             MyFlurryScript.flurryReference.EndAnyEvent(GlobalVariables.variableReference.gamePlay_ReferenceOpened, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 
@@ -93,14 +93,14 @@ namespace BingoMain
 
             isShowingReference = false;
 
-            Image[] temp = this.gameObject.GetComponentsInChildren<Image>();
-            foreach (Image numberImages in temp)
+            Image[] images = this.gameObject.GetComponentsInChildren<Image>();
+            foreach (Image numberImages in images)
             {
                 numberImages.enabled = false;
             }
 
-            Text[] temp1 = this.gameObject.GetComponentsInChildren<Text>();
-            foreach (Text number in temp1)
+            Text[] texts = this.gameObject.GetComponentsInChildren<Text>();
+            foreach (Text number in texts)
             {
                 number.enabled = false;
             }
@@ -112,8 +112,8 @@ namespace BingoMain
         {
             if (!isShowingReference)
             {
-                RectTransform temp2 = panel.GetComponent<RectTransform>();
-                temp2.transform.localScale = new Vector3(1f, 1f, 1f);
+                RectTransform panelTransform = panel.GetComponent<RectTransform>();
+                panelTransform.transform.localScale = new Vector3(1f, 1f, 1f);
 
                 MyFlurryScript.flurryReference.EndAnyEvent(GlobalVariables.variableReference.gamePlay_ReferenceClosed, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 
@@ -128,8 +128,8 @@ namespace BingoMain
                 GameControllerScript.gameController.isShowAllReference = true;
 
 
-                Text[] temp = this.gameObject.GetComponentsInChildren<Text>();
-                foreach (Text number in temp)
+                Text[] texts = this.gameObject.GetComponentsInChildren<Text>();
+                foreach (Text number in texts)
                 {
 
                     number.enabled = true;
@@ -141,13 +141,13 @@ namespace BingoMain
 
                 if (panel.name == "Panel")
                 {
-                    RectTransform temp1 = panel.GetComponent<RectTransform>();
-                    temp1.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                    RectTransform panelTransform = panel.GetComponent<RectTransform>();
+                    panelTransform.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
                 }
                 else
                 {
-                    RectTransform temp2 = panel.GetComponent<RectTransform>();
-                    temp2.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+                    RectTransform panelTransform = panel.GetComponent<RectTransform>();
+                    panelTransform.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
                 }
                 Close();
 

@@ -44,7 +44,7 @@ namespace BingoMain
         /// </summary>
         int buttonSuffixOfRows;
 
-        int buttonSufiixOfColumns;
+        int buttonSuffixOfColumns;
 
         int buttonSuffixOfRightCross;
 
@@ -177,45 +177,45 @@ namespace BingoMain
                 buttonClicked == "Button" + (11 + varyingSuffixOfButton) || buttonClicked == "Button" + (16 + varyingSuffixOfButton)
                 || buttonClicked == "Button" + (21 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = (1 + varyingSuffixOfButton);
+                buttonSuffixOfColumns = (1 + varyingSuffixOfButton);
                 lineCross = 1;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (2 + varyingSuffixOfButton) || buttonClicked == "Button" + (7 + varyingSuffixOfButton) ||
                buttonClicked == "Button" + (12 + varyingSuffixOfButton) || buttonClicked == "Button" + (17 + varyingSuffixOfButton)
                || buttonClicked == "Button" + (22 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = (2 + varyingSuffixOfButton);
+                buttonSuffixOfColumns = (2 + varyingSuffixOfButton);
                 lineCross = 2;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (3 + varyingSuffixOfButton) || buttonClicked == "Button" + (8 + varyingSuffixOfButton) ||
                buttonClicked == "Button" + (13 + varyingSuffixOfButton) || buttonClicked == "Button" + (18 + varyingSuffixOfButton)
                || buttonClicked == "Button" + (23 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = (3 + varyingSuffixOfButton);
+                buttonSuffixOfColumns = (3 + varyingSuffixOfButton);
                 lineCross = 3;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (4 + varyingSuffixOfButton) || buttonClicked == "Button" + (9 + varyingSuffixOfButton) ||
                buttonClicked == "Button" + (14 + varyingSuffixOfButton) || buttonClicked == "Button" + (19 + varyingSuffixOfButton)
                || buttonClicked == "Button" + (24 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = (4 + varyingSuffixOfButton);
+                buttonSuffixOfColumns = (4 + varyingSuffixOfButton);
                 lineCross = 4;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
             if (buttonClicked == "Button" + (5 + varyingSuffixOfButton) || buttonClicked == "Button" + (10 + varyingSuffixOfButton) ||
                buttonClicked == "Button" + (15 + varyingSuffixOfButton) || buttonClicked == "Button" + (20 + varyingSuffixOfButton)
                || buttonClicked == "Button" + (25 + varyingSuffixOfButton))
             {
-                buttonSufiixOfColumns = (5 + varyingSuffixOfButton);
+                buttonSuffixOfColumns = (5 + varyingSuffixOfButton);
                 lineCross = 5;
-                CompletelyHighlightedBingoCardColumns(buttonSufiixOfColumns, lineCross, buttonParent);
+                CompletelyHighlightedBingoCardColumns(buttonSuffixOfColumns, lineCross, buttonParent);
             }
 
 
@@ -259,41 +259,41 @@ namespace BingoMain
         // and the second value will be the line value is to say the current highlighted button
         void CompletelyHighlightedBingoCardRows(int suffix, int horizontalLineCross, string buttonParent)
         {
-            string change = horizontalLineCross.ToString();
+            string stringHorizontalLineCross = horizontalLineCross.ToString();
 
-            foreach (string Tempbutton in PressedButtonsOfBingoCard)
+            foreach (string firstButton in PressedButtonsOfBingoCard)
             {
 
-                if (Tempbutton == ("Button" + suffix))
+                if (firstButton == ("Button" + suffix))
                 {
                     suffix = suffix + 1;
 
-                    foreach (string Tempbutton5 in PressedButtonsOfBingoCard)
+                    foreach (string secondButton in PressedButtonsOfBingoCard)
                     {
 
-                        if (Tempbutton5 == ("Button" + suffix))
+                        if (secondButton == ("Button" + suffix))
                         {
                             suffix = suffix + 1;
-                            foreach (string Tempbutton6 in PressedButtonsOfBingoCard)
+                            foreach (string thirdButton in PressedButtonsOfBingoCard)
                             {
 
-                                if (Tempbutton6 == ("Button" + suffix))
+                                if (thirdButton == ("Button" + suffix))
                                 {
                                     suffix = suffix + 1;
 
-                                    foreach (string Tempbutton9 in PressedButtonsOfBingoCard)
+                                    foreach (string fourthButton in PressedButtonsOfBingoCard)
                                     {
 
-                                        if (Tempbutton9 == ("Button" + suffix))
+                                        if (fourthButton == ("Button" + suffix))
                                         {
                                             suffix = suffix + 1;
-                                            foreach (string Tempbutton10 in PressedButtonsOfBingoCard)
+                                            foreach (string fifthButton in PressedButtonsOfBingoCard)
                                             {
 
-                                                if (Tempbutton10 == ("Button" + suffix))
+                                                if (fifthButton == ("Button" + suffix))
                                                 {
 
-                                                    GameObject RowGreenBar = GameObject.Find(buttonParent + "/HorizontalBar" + change);
+                                                    GameObject RowGreenBar = GameObject.Find(buttonParent + "/HorizontalBar" + stringHorizontalLineCross);
 
                                                     Debug.Log("NameOfTheGameObject" + RowGreenBar);
                                                     bingoCount = bingoCount + 1;
@@ -302,9 +302,9 @@ namespace BingoMain
 
 
 
-                                                    GameObject Ref = GameObject.Find(buttonParent);
-                                                    Debug.Log("buttonParent object name " + Ref.name);
-                                                    Ref.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                    GameObject BingoCountObject = GameObject.Find(buttonParent);
+                                                    Debug.Log("buttonParent object name " + BingoCountObject.name);
+                                                    BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
 
                                                     RowGreenBar.GetComponent<Image>().enabled = true;
@@ -340,48 +340,48 @@ namespace BingoMain
 
         void CompletelyHighlightedBingoCardColumns(int suffix, int verticalLineCross, string buttonParent)
         {
-            string change = verticalLineCross.ToString();
+            string stringVerticalLineCross = verticalLineCross.ToString();
 
-            foreach (string Tempbutton in PressedButtonsOfBingoCard)
+            foreach (string firstButton in PressedButtonsOfBingoCard)
             {
 
-                if (Tempbutton == ("Button" + suffix))
+                if (firstButton == ("Button" + suffix))
                 {
                     suffix = suffix + 5;
 
-                    foreach (string Tempbutton5 in PressedButtonsOfBingoCard)
+                    foreach (string secondButton in PressedButtonsOfBingoCard)
                     {
 
-                        if (Tempbutton5 == ("Button" + suffix))
+                        if (secondButton == ("Button" + suffix))
                         {
                             suffix = suffix + 5;
-                            foreach (string Tempbutton6 in PressedButtonsOfBingoCard)
+                            foreach (string thirdButton in PressedButtonsOfBingoCard)
                             {
 
-                                if (Tempbutton6 == ("Button" + suffix))
+                                if (thirdButton == ("Button" + suffix))
                                 {
                                     suffix = suffix + 5;
 
-                                    foreach (string Tempbutton9 in PressedButtonsOfBingoCard)
+                                    foreach (string fourthButton in PressedButtonsOfBingoCard)
                                     {
 
-                                        if (Tempbutton9 == ("Button" + suffix))
+                                        if (fourthButton == ("Button" + suffix))
                                         {
                                             suffix = suffix + 5;
-                                            foreach (string Tempbutton10 in PressedButtonsOfBingoCard)
+                                            foreach (string fifthButton in PressedButtonsOfBingoCard)
                                             {
 
-                                                if (Tempbutton10 == ("Button" + suffix))
+                                                if (fifthButton == ("Button" + suffix))
                                                 {
 
-                                                    GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + change);
+                                                    GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
                                                     bingoCount = bingoCount + 1;
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
 
 
-                                                    GameObject Ref = GameObject.Find(buttonParent);
-                                                    Debug.Log("buttonParent object name " + Ref.name);
-                                                    Ref.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                    GameObject BingoCountObject = GameObject.Find(buttonParent);
+                                                    Debug.Log("buttonParent object name " + BingoCountObject.name);
+                                                    BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                     VerticalGreenBar.GetComponent<Image>().enabled = true;
 
@@ -414,43 +414,43 @@ namespace BingoMain
 
         void CompletelyHighlightedRightCross(int suffix, string buttonParent)
         {
-            foreach (string Tempbutton in PressedButtonsOfBingoCard)
+            foreach (string firstButton in PressedButtonsOfBingoCard)
             {
-                if (Tempbutton == ("Button" + suffix))
+                if (firstButton == ("Button" + suffix))
                 {
                     suffix = suffix + 6;
 
-                    foreach (string Tempbutton5 in PressedButtonsOfBingoCard)
+                    foreach (string secondButton in PressedButtonsOfBingoCard)
                     {
 
-                        if (Tempbutton5 == ("Button" + suffix))
+                        if (secondButton == ("Button" + suffix))
                         {
                             suffix = suffix + 6;
-                            foreach (string Tempbutton6 in PressedButtonsOfBingoCard)
+                            foreach (string thirdButton in PressedButtonsOfBingoCard)
                             {
 
-                                if (Tempbutton6 == ("Button" + suffix))
+                                if (thirdButton == ("Button" + suffix))
                                 {
                                     suffix = suffix + 6;
 
-                                    foreach (string Tempbutton9 in PressedButtonsOfBingoCard)
+                                    foreach (string fourthButton in PressedButtonsOfBingoCard)
                                     {
 
-                                        if (Tempbutton9 == ("Button" + suffix))
+                                        if (fourthButton == ("Button" + suffix))
                                         {
                                             suffix = suffix + 6;
-                                            foreach (string Tempbutton10 in PressedButtonsOfBingoCard)
+                                            foreach (string fifthButton in PressedButtonsOfBingoCard)
                                             {
 
-                                                if (Tempbutton10 == ("Button" + suffix))
+                                                if (fifthButton == ("Button" + suffix))
                                                 {
                                                     GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarRight");
                                                     bingoCount = bingoCount + 1;
 
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
-                                                    GameObject Ref = GameObject.Find(buttonParent);
-                                                    Debug.Log("buttonParent object name " + Ref.name);
-                                                    Ref.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                    GameObject BingoCountObject = GameObject.Find(buttonParent);
+                                                    Debug.Log("buttonParent object name " + BingoCountObject.name);
+                                                    BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                                     RightdiagonalGreenBar.GetComponent<Image>().enabled = true;
 
@@ -483,43 +483,43 @@ namespace BingoMain
 
         void CompletelyHighlightedLeftCross(int suffix, string buttonParent)
         {
-            foreach (string Tempbutton in PressedButtonsOfBingoCard)
+            foreach (string firstButton in PressedButtonsOfBingoCard)
             {
 
-                if (Tempbutton == ("Button" + suffix))
+                if (firstButton == ("Button" + suffix))
                 {
                     suffix = suffix + 4;
 
-                    foreach (string Tempbutton5 in PressedButtonsOfBingoCard)
+                    foreach (string secondButton in PressedButtonsOfBingoCard)
                     {
 
-                        if (Tempbutton5 == ("Button" + suffix))
+                        if (secondButton == ("Button" + suffix))
                         {
                             suffix = suffix + 4;
-                            foreach (string Tempbutton6 in PressedButtonsOfBingoCard)
+                            foreach (string thirdButton in PressedButtonsOfBingoCard)
                             {
 
-                                if (Tempbutton6 == ("Button" + suffix))
+                                if (thirdButton == ("Button" + suffix))
                                 {
                                     suffix = suffix + 4;
 
-                                    foreach (string Tempbutton9 in PressedButtonsOfBingoCard)
+                                    foreach (string fourthButton in PressedButtonsOfBingoCard)
                                     {
 
-                                        if (Tempbutton9 == ("Button" + suffix))
+                                        if (fourthButton == ("Button" + suffix))
                                         {
                                             suffix = suffix + 4;
-                                            foreach (string Tempbutton10 in PressedButtonsOfBingoCard)
+                                            foreach (string fifthButton in PressedButtonsOfBingoCard)
                                             {
 
-                                                if (Tempbutton10 == ("Button" + suffix))
+                                                if (fifthButton == ("Button" + suffix))
                                                 {
                                                     GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                     bingoCount = bingoCount + 1;
                                                     MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
-                                                    GameObject Ref1 = GameObject.Find(buttonParent);
-                                                    Debug.Log("buttonParent object name " + Ref1.name);
-                                                    Ref1.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                                    GameObject BingoCountObject = GameObject.Find(buttonParent);
+                                                    Debug.Log("buttonParent object name " + BingoCountObject.name);
+                                                    BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
                                                     LeftdiagonalGreenBar.GetComponent<Image>().enabled = true;
 
                                                     break;
@@ -551,38 +551,38 @@ namespace BingoMain
 
         void CompletelyHighlightedCorners(int suffix, string buttonParent)
         {
-            foreach (string Tempbutton in PressedButtonsOfBingoCard)
+            foreach (string firstButton in PressedButtonsOfBingoCard)
             {
 
-                if (Tempbutton == ("Button" + suffix))
+                if (firstButton == ("Button" + suffix))
                 {
                     suffix = suffix + 4;
 
-                    foreach (string Tempbutton5 in PressedButtonsOfBingoCard)
+                    foreach (string secondButton in PressedButtonsOfBingoCard)
                     {
 
-                        if (Tempbutton5 == ("Button" + suffix))
+                        if (secondButton == ("Button" + suffix))
                         {
                             suffix = suffix + 16;
-                            foreach (string Tempbutton6 in PressedButtonsOfBingoCard)
+                            foreach (string thirdButton in PressedButtonsOfBingoCard)
                             {
 
-                                if (Tempbutton6 == ("Button" + suffix))
+                                if (thirdButton == ("Button" + suffix))
                                 {
                                     suffix = suffix + 4;
 
-                                    foreach (string Tempbutton9 in PressedButtonsOfBingoCard)
+                                    foreach (string fourthButton in PressedButtonsOfBingoCard)
                                     {
 
-                                        if (Tempbutton9 == ("Button" + suffix))
+                                        if (fourthButton == ("Button" + suffix))
                                         {
 
                                             GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "/4Corners");
                                             bingoCount = bingoCount + 1;
                                             MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
-                                            GameObject Ref2 = GameObject.Find(buttonParent);
-                                            Debug.Log("buttonParent object name " + Ref2.name);
-                                            Ref2.GetComponent<BingoCountOnEachCard>().CalCulateBingoCount(1);
+                                            GameObject BingoCountObject = GameObject.Find(buttonParent);
+                                            Debug.Log("buttonParent object name " + BingoCountObject.name);
+                                            BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
 
                                             FourCornerCrossedOut.GetComponent<Image>().enabled = true;
                                             break;

@@ -143,7 +143,7 @@ namespace GameScene
 
 			GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
 
-            BingoMain.GeneratingBingoCards.tempVariableForPositioningOfCards = -120f;
+            BingoMain.GeneratingBingoCards.nextCardPositionX = -120f;
             BingoMain.Cards.CallingFromRestartToCard();
 
             BingoMain.BingoCardHighlighting.CallingFromRestartToNumberhighlighting();
@@ -554,7 +554,7 @@ namespace GameScene
 
             GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
 
-            BingoMain.GeneratingBingoCards.tempVariableForPositioningOfCards = -120f;
+            BingoMain.GeneratingBingoCards.nextCardPositionX = -120f;
             BingoMain.Cards.CallingFromRestartToCard();
 
             

@@ -457,7 +457,7 @@ namespace General
 						// These static resets must run before MenuScene loads, so the next round
 						// starts with fresh cards, highlights and balls and with the card offset
 						// back at -120.
-						BingoMain.GeneratingBingoCards.tempVariableForPositioningOfCards = -120f;
+						BingoMain.GeneratingBingoCards.nextCardPositionX = -120f;
 						BingoMain.Cards.CallingFromRestartToCard ();
 						BingoMain.BingoCardHighlighting.CallingFromRestartToNumberhighlighting ();
 						isPaused = false;
@@ -539,7 +539,7 @@ namespace General
 							MultiplayerManager.Instance.multiplayerGame = false;
 							MpBingoCardArrayGenerator.CallingFromRestartToCard ();
 							BingoMain.GeneratingRandomBalls.CallingFromRestartToBalls ();
-							BingoMain.GeneratingBingoCards.tempVariableForPositioningOfCards = -120f;
+							BingoMain.GeneratingBingoCards.nextCardPositionX = -120f;
 							SceneManager.LoadScene("MenuScene");
 							isMpGameOverWindowEnabled = false;
 						}
