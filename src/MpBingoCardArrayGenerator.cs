@@ -74,7 +74,7 @@ public class MpBingoCardArrayGenerator : MonoBehaviour
             }
         }
 
-        MpCardNumbersSuffle.shuffle2D(sourceArray);
+        MpCardNumbersShuffle.shuffle2D(sourceArray);
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ public class MpBingoCardArrayGenerator : MonoBehaviour
             array[i] = sourceArray[valueToCallBingoColumn, i];
         }
 
-        MpCardNumbersSuffle.shuffle1D(array);
+        MpCardNumbersShuffle.shuffle1D(array);
     }
 
     public void PrintNumbersAsPerBingoColumn()

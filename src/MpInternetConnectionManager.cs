@@ -5,7 +5,7 @@ public class MpInternetConnectionManager : MonoBehaviour
 {
 
 	int randomTimerOffset;
-	bool connetionTimerStart;
+	bool connectionTimerStart;
 	float internetBufferTimer = 10;
 
 	private void OnEnable()
@@ -13,13 +13,13 @@ public class MpInternetConnectionManager : MonoBehaviour
 		internetBufferTimer = 10;
 		randomTimerOffset = Random.Range(1, 5);
 		Debug.Log(" Random Offset " + randomTimerOffset);
-		connetionTimerStart = true;
+		connectionTimerStart = true;
 	}
 
 
 	private void Update()
 	{
-		if (connetionTimerStart)
+		if (connectionTimerStart)
 		{
 			InternetConnectionTimeHandling();
 		}
@@ -35,7 +35,7 @@ public class MpInternetConnectionManager : MonoBehaviour
 		{
 			Debug.Log("Ineternet connetion close ");
 			gameObject.SetActive(false);
-			connetionTimerStart = false;
+			connectionTimerStart = false;
 
 			Debug.Log(" Game Scene " + SceneManager.GetActiveScene().name);
 			if (SceneManager.GetActiveScene().name == "MultiPlayerGameScene")

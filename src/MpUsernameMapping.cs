@@ -74,14 +74,14 @@ public class MpUsernameMapping : MonoBehaviour
 
 			// The JsonData string indexer throws on a missing key, so the response must be an
 			// object that carries UserId, UserName and ProfilePicture.
-			JsonData p = JsonMapper.ToObject (www.text);
+			JsonData profile = JsonMapper.ToObject (www.text);
 		
-			BattleOpponentUserData bu = new BattleOpponentUserData ();
-			bu.UserId = p ["UserId"].ToString ();
-			bu.UserName = p ["UserName"].ToString ();
-			bu.ProfilePicture = p ["ProfilePicture"].ToString ();
-			GameControllerScript.gameController.randomUserName = bu.UserName;
-			profileImage = bu.ProfilePicture;
+			BattleOpponentUserData opponentData = new BattleOpponentUserData ();
+			opponentData.UserId = profile ["UserId"].ToString ();
+			opponentData.UserName = profile ["UserName"].ToString ();
+			opponentData.ProfilePicture = profile ["ProfilePicture"].ToString ();
+			GameControllerScript.gameController.randomUserName = opponentData.UserName;
+			profileImage = opponentData.ProfilePicture;
 		}
 
 	}

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using General;
 
-public class MpCardNumbersSuffle : MonoBehaviour {
-    #region suffle2D
+public class MpCardNumbersShuffle : MonoBehaviour {
+    #region shuffle2D
 
     void Start()
     {
@@ -14,11 +14,11 @@ public class MpCardNumbersSuffle : MonoBehaviour {
         {
             for (int j = 0; j < MpBingoCardArrayGenerator.columnsOfSourceArray; j++)
             {
-                int Row = Random.Range(0, MpBingoCardArrayGenerator.rowsOfSourceArray);
-                int Column = Random.Range(0, MpBingoCardArrayGenerator.columnsOfSourceArray);
+                int randomRow = Random.Range(0, MpBingoCardArrayGenerator.rowsOfSourceArray);
+                int randomColumn = Random.Range(0, MpBingoCardArrayGenerator.columnsOfSourceArray);
 
-                T temp = sourceArray[Row, Column];
-                sourceArray[Row, Column] = sourceArray[i, j];
+                T temp = sourceArray[randomRow, randomColumn];
+                sourceArray[randomRow, randomColumn] = sourceArray[i, j];
                 sourceArray[i, j] = temp;
             }
         }
@@ -29,10 +29,10 @@ public class MpCardNumbersSuffle : MonoBehaviour {
     {
         for (int i = 0; i < MpBingoCardArrayGenerator.columnsOfSourceArray; i++)
         {
-            int A = Random.Range(i, MpBingoCardArrayGenerator.columnsOfSourceArray);
+            int randomColumn = Random.Range(i, MpBingoCardArrayGenerator.columnsOfSourceArray);
 
-            T temp = array[A];
-            array[A] = array[i];
+            T temp = array[randomColumn];
+            array[randomColumn] = array[i];
             array[i] = temp;
         }
         Debug.Log("********************************* STEP 3 ********************* Shuffle Card Array ");
