@@ -42,24 +42,24 @@ public class BingoCountOnEachCard: MonoBehaviour {
 
 		if (finalBingoCount == 1) {
 
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_Bingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_Bingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
 
 			bingoAnim.GetComponent<Image> ().sprite = bingoType [0];
 		} else if (finalBingoCount == 2) {
 
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_DoubleBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_DoubleBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
 
 			bingoAnim.GetComponent<Image> ().sprite = bingoType [1];
 		} else if (finalBingoCount == 3) {
 
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_TripleBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_BonousBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_TripleBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_BonousBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
 
 			bingoAnim.GetComponent<Image> ().sprite = bingoType [2];
 			isBonus = true;
 		} else {
 
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_MegaBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_MegaBingo, 4, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,  GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,GlobalVariables.variableReference.cardPlayed,GameControllerScript.gameController.CardsPlayed.ToString(),null,null,null,null,null,null,null,null);
 
 			bingoAnim.GetComponent<Image> ().sprite = bingoType [3];
 		}

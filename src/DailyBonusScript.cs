@@ -274,7 +274,7 @@ public class DailyBonusScript : MonoBehaviour
 			DayCount = 2;
 			PlayingBoxAnimations (DayCount);
 			DispensedDays (DayCount);
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.dailyBonus, 4,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.dailyBonus, 4,
          							GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
          							GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
          							GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -290,7 +290,7 @@ public class DailyBonusScript : MonoBehaviour
 			DayCount = 3;
 			PlayingBoxAnimations (DayCount);
 			DispensedDays (DayCount);
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.dailyBonus, 4,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.dailyBonus, 4,
          							GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
          							GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
          							GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -306,7 +306,7 @@ public class DailyBonusScript : MonoBehaviour
 			coinsDispensedAnimation [2].SetActive (true);
 			DayCount = 4;
 			PlayingBoxAnimations (DayCount);
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.dailyBonus, 4,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.dailyBonus, 4,
          							GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
          							GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
          							GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -324,7 +324,7 @@ public class DailyBonusScript : MonoBehaviour
 			DayCount = 5;
 			PlayingBoxAnimations (DayCount);
 			DispensedDays (DayCount);
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.dailyBonus, 4,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.dailyBonus, 4,
          							GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
          							GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
          							GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -350,7 +350,7 @@ public class DailyBonusScript : MonoBehaviour
             if (PlayerPrefs.HasKey("is5PlusDay")) {
                 Debug.Log(" available is5PlusDay");
             }
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.dailyBonus, 4,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.dailyBonus, 4,
          							GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
          							GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
          							GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,

@@ -359,7 +359,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
                 {
                     tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked = false;
                     tempObj_.GetComponent<MenuScene.MainMenuScript>().CoinEffectAnimation();
-                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.coinsAdded, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.coinsAdded, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                 }
             }
         }

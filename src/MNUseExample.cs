@@ -105,18 +105,18 @@ public class MNUseExample : MNFeaturePreview {
 	void OnRatePopUpClose(string result)
 	{Debug.Log ("Popclose calling");
 		switch (result) {
-		case "RATED": MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.rateUs, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
+		case "RATED": MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.rateUs, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
 			Debug.Log ("Rate Option picked");
 			PlayerPrefs.DeleteKey ("DeclinedDate");
 			PlayerPrefs.DeleteKey ("RemindDate");
 			break;
-		case "REMIND":MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.remindMeLater, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
+		case "REMIND":MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.remindMeLater, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
 			Debug.Log ("Remind Option pickied");
 
 			PlayerPrefs.SetString ("RemindDate", DateTime.Now.ToBinary().ToString());
 			PlayerPrefs.DeleteKey ("DeclinedDate");
 			break;
-		case "DECLINED":MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.noThanks, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
+		case "DECLINED":MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.noThanks, 3, GlobalVariables.variableReference.sessionID , GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID , GlobalVariables.variableReference.userIDValue , GlobalVariables.variableReference.sessionCount , GlobalVariables.variableReference.sessionCountValue);
 			Debug.Log ("Declined Option pickied");
 			PlayerPrefs.SetString ("DeclinedDate", DateTime.Now.ToBinary().ToString());
 			PlayerPrefs.DeleteKey ("RemindDate");

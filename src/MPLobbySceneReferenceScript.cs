@@ -138,7 +138,7 @@ public class MPLobbySceneReferenceScript : MonoBehaviour {
         if(clickedButton == AnimationClickHandler.PlaywithRandom.ToString())
         {
             MultiplayerManager.Instance.isRandomPlayerMode = false;
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.playwithRandomClose, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.playwithRandomClose, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
             playWithRandomBtn.GetComponent<Button>().interactable = true;
             clickedButton = string.Empty;
             paytableParent.SetActive(true);
@@ -214,7 +214,7 @@ public class MPLobbySceneReferenceScript : MonoBehaviour {
     public void StartBattle()
     {
         bool connection = GameControllerScript.HasInternetConnection();
-        MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.playwithRandomClick, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+        MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.playwithRandomClick, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
         if (Application.isEditor)
         {
             if (connection)

@@ -83,7 +83,7 @@ public class MPSceneReferenceScript : MonoBehaviour, MPUpdateListener
                     }
                     PlayerPrefs.SetInt("TotalCoin", PlayerPrefs.GetInt("TotalCoin") + winCoins);
                     PlayerPrefs.SetInt("MpGameWonCount", PlayerPrefs.GetInt("MpGameWonCount") + 1);
-                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.multiplayer_Win, 7,
+                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.multiplayer_Win, 7,
                         GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
                         GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
                         GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -97,7 +97,7 @@ public class MPSceneReferenceScript : MonoBehaviour, MPUpdateListener
                 {
                     gameOverText.text = "YOU LOST";
                     PlayerPrefs.SetInt("MpGameLoseCount", PlayerPrefs.GetInt("MpGameLoseCount") + 1);
-                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.multiplayer_Lose, 6,
+                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.multiplayer_Lose, 6,
                         GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
                         GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
                         GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -114,7 +114,7 @@ public class MPSceneReferenceScript : MonoBehaviour, MPUpdateListener
                 }
         }
 
-        MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.multiplayer_UserLifeTimeDetails, 6,
+        MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.multiplayer_UserLifeTimeDetails, 6,
             GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
             GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
             GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,

@@ -201,7 +201,7 @@ public class MpPatternMatching : MonoBehaviour
                                                 Debug.Log("NameOfTheGameObject" + RowGreenBar);
                                                 bingoCount++;
 
-                                                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.row_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+                                                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.row_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                 BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -276,7 +276,7 @@ public class MpPatternMatching : MonoBehaviour
                                                 GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
                                                 bingoCount++;
 
-                                                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+                                                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                 BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -353,7 +353,7 @@ public class MpPatternMatching : MonoBehaviour
                                                 GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarRight");
                                                 bingoCount++;
 
-                                                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+                                                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                 BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -426,7 +426,7 @@ public class MpPatternMatching : MonoBehaviour
                                             {
                                                 GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                 bingoCount++;
-                                                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+                                                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                                 GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                 Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                 BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -494,7 +494,7 @@ public class MpPatternMatching : MonoBehaviour
                                     {
                                         GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "/4Corners");
                                         bingoCount++;
-                                        MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+                                        MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
                                         GameObject BingoCountObject = GameObject.Find(buttonParent);
                                         Debug.Log("buttonParent object name " + BingoCountObject.name);
                                         BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);

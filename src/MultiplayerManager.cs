@@ -275,7 +275,7 @@ public class MultiplayerManager : MonoBehaviour, RealTimeMultiplayerListener
     void StartGame()
     {
         GameControllerScript.mp_NoOfTimesPlayedInSession++;
-        MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.multiPlayerGamePlay, 4,
+        MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.multiPlayerGamePlay, 4,
             GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
             GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
             GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,

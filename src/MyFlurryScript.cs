@@ -21,7 +21,7 @@ public class MyFlurryScript : MonoBehaviour
 		}
 	}
 
-	public void EventWithParmeters (string eventName, int count, params string[] keysAndValues)
+	public void EventWithParameters (string eventName, int count, params string[] keysAndValues)
 	{
 		Flurry.Instance.LogEvent (eventName, Parameters (count, keysAndValues));
 	}

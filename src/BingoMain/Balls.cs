@@ -132,7 +132,7 @@ namespace BingoMain
         }
         public void EndGameButtonMethod()
         {
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_EndGame, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_EndGame, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
             WinningScreenEnabled();
         }
 

@@ -298,7 +298,7 @@ namespace BingoMain
                                                     Debug.Log("NameOfTheGameObject" + RowGreenBar);
                                                     bingoCount = bingoCount + 1;
 
-                                                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.row_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                                                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.row_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
 
 
 
@@ -376,7 +376,7 @@ namespace BingoMain
 
                                                     GameObject VerticalGreenBar = GameObject.Find(buttonParent + "/VerticalBar" + stringVerticalLineCross);
                                                     bingoCount = bingoCount + 1;
-                                                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                                                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.column_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
 
 
                                                     GameObject BingoCountObject = GameObject.Find(buttonParent);
@@ -447,7 +447,7 @@ namespace BingoMain
                                                     GameObject RightdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarRight");
                                                     bingoCount = bingoCount + 1;
 
-                                                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                                                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.rightCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                                                     GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                     Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                     BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -516,7 +516,7 @@ namespace BingoMain
                                                 {
                                                     GameObject LeftdiagonalGreenBar = GameObject.Find(buttonParent + "/CrossBarLeft");
                                                     bingoCount = bingoCount + 1;
-                                                    MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                                                    MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.leftCross_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                                                     GameObject BingoCountObject = GameObject.Find(buttonParent);
                                                     Debug.Log("buttonParent object name " + BingoCountObject.name);
                                                     BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);
@@ -579,7 +579,7 @@ namespace BingoMain
 
                                             GameObject FourCornerCrossedOut = GameObject.Find(buttonParent + "/4Corners");
                                             bingoCount = bingoCount + 1;
-                                            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
+                                            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.corner_Bingo, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                                             GameObject BingoCountObject = GameObject.Find(buttonParent);
                                             Debug.Log("buttonParent object name " + BingoCountObject.name);
                                             BingoCountObject.GetComponent<BingoCountOnEachCard>().CalculateBingoCount(1);

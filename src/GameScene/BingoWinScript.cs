@@ -125,7 +125,7 @@ namespace GameScene
 		public void PlayAgain()
 		{
 			//Analytics
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.gamePlay_PlayAgain, 3,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.gamePlay_PlayAgain, 3,
 				GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 				GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 				GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
@@ -224,7 +224,7 @@ namespace GameScene
 				// Flurry Analytics
 
 
-				MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_GameWin, 8,
+				MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_GameWin, 8,
 					GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 					GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 					GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -238,7 +238,7 @@ namespace GameScene
 			{
 				PlayerPrefs.SetInt("GameLoseCount" ,  PlayerPrefs.GetInt("GameLoseCount") + 1);
 				// Flurry Analytics
-				MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.gamePlay_GameLoss, 7,
+				MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.gamePlay_GameLoss, 7,
 					GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 					GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 					GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -250,7 +250,7 @@ namespace GameScene
 				
 			}
 
-			MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.userLifeTimeDetails, 6,
+			MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.userLifeTimeDetails, 6,
 				GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 				GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 				GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
@@ -564,7 +564,7 @@ namespace GameScene
 
 
 			//Analytics
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.gamePlay_Back, 3,
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.gamePlay_Back, 3,
 				GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 				GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 				GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
@@ -624,7 +624,7 @@ namespace GameScene
 
 			if (SceneManager.GetActiveScene ().name == "BingoGame") {
 				//Analytics
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.gamePlay_Settings, 3,
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.gamePlay_Settings, 3,
 					GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue,
 					GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue,
 					GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);

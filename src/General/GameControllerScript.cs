@@ -201,24 +201,24 @@ namespace General
 			// assigned it.
 			if (gameController.bgmVolume < 0.2f) 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			} else if (gameController.bgmVolume >= 0.2f && gameController.bgmVolume <= 0.7f) 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgmedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgmedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			} else 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			}
 
 			if (gameController.sfxVolume < 0.2f) 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			} else if (gameController.sfxVolume >= 0.2f && gameController.sfxVolume <= 0.7f) 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			} else 
 			{
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null,null);
 			}
 		}
 

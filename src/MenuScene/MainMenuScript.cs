@@ -98,7 +98,7 @@ namespace MenuScene
 
             if (TotalCoins < 100)
             {
-                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.cardSelection_ReachedMinimum,
+                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.cardSelection_ReachedMinimum,
                3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID,
                GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue,
                null, null);
@@ -150,7 +150,7 @@ namespace MenuScene
         void MultiplayerModeClick()
         {
             GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.multiplayerModeSelection, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.multiplayerModeSelection, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
             GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), null, null);
 
         }
@@ -161,7 +161,7 @@ namespace MenuScene
         void OfflineModeClick()
         {
             GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.offlineModeSelection, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.offlineModeSelection, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
             GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), null, null);
 
         }
@@ -245,7 +245,7 @@ namespace MenuScene
             if (noOfCards >= 0)
             {
                 GameControllerScript.noOfTimesPlayedInSession++;
-                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.cardSelection_Play, 6, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.cardSelection_Play, 6, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
                 GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), GlobalVariables.variableReference.betPerCard, GameControllerScript.gameController.betPerCard.ToString(),
                 GlobalVariables.variableReference.cardPlayed, GameControllerScript.gameController.CardsPlayed.ToString(), GlobalVariables.variableReference.noOfTimePlayedInSession, GameControllerScript.noOfTimesPlayedInSession.ToString(), null, null,
                 null, null);
@@ -330,7 +330,7 @@ namespace MenuScene
         public void BackToTitleScreen()
         {
             Debug.Log("home in card selction scene");
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.cardSelection_Home, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.cardSelection_Home, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
             GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), null, null);
 
             MyFlurryScript.flurryReference.EndAnyEvent(GlobalVariables.variableReference.cardSelectionScene, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
@@ -347,7 +347,7 @@ namespace MenuScene
 
             if (SceneManager.GetActiveScene().name == "MenuScene")
             {
-                MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.cardSelection_Settings, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+                MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.cardSelection_Settings, 3, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
                 GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), null, null);
             }
             else if (SceneManager.GetActiveScene().name == "BingoGame")
@@ -483,7 +483,7 @@ namespace MenuScene
         }
         public void PlayRewardVideo()
         {
-            MyFlurryScript.flurryReference.EventWithParmeters(GlobalVariables.variableReference.freeCoinsButton, 4, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
+            MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.freeCoinsButton, 4, GlobalVariables.variableReference.sessionID, (GlobalVariables.variableReference.sessionIDValue),
             GlobalVariables.variableReference.userID, (GlobalVariables.variableReference.userIDValue), GlobalVariables.variableReference.sessionCount, (GlobalVariables.variableReference.sessionCountValue), GlobalVariables.variableReference.finalScore,
             Convert.ToString(PlayerPrefs.GetInt("TotalCoin")), null, null, null, null, null, null, null, null);
 

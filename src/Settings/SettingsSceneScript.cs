@@ -42,26 +42,26 @@ namespace Settings
 			Debug.Log ("low bgm");
 				// Each event call passes the event name and then three key/value pairs from
 				// GlobalVariables: session ID, user ID and session count.
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			} else if (GameControllerScript.gameController.bgmVolume >= 0.2f && GameControllerScript.gameController.bgmVolume <= 0.7f) {
 			Debug.Log ("medium bgm");
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgmedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgmedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			} else {
 			Debug.Log ("high bgm");
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.bgHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.bgHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			}
 
 			// The same thresholds are applied to sfxVolume, so every close sends exactly two
 			// volume events: one for music and one for effects.
 			if (GameControllerScript.gameController.sfxVolume < 0.2f) {
 			Debug.Log ("low sfx");
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxLow, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			} else if (GameControllerScript.gameController.sfxVolume >= 0.2f && GameControllerScript.gameController.sfxVolume <= 0.7f) {
 			Debug.Log ("medium sfx");
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxedium, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			} else {
 			Debug.Log ("high sfx");
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.sfxHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.sfxHigh, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			}
 
 			Debug.Log ("GameControllerScript.gameController.sfxVolume" + GameControllerScript.gameController.sfxVolume);
@@ -91,10 +91,10 @@ namespace Settings
 			if (SceneManager.GetActiveScene ().name == "MenuScene") {
 				// Only MenuScene and BingoGame send a credits event, each its own. In any other
 				// scene no event is sent, but the window still opens.
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.cardSelection_Credits, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.cardSelection_Credits, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 				Debug.Log ("Its Menuscene");
 			} else if (SceneManager.GetActiveScene ().name == "BingoGame") {
-				MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.gamePlay_Credits, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+				MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.gamePlay_Credits, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 				Debug.Log ("Its bingoScene");
 			}
 

@@ -29,7 +29,7 @@ namespace TitleScene
 		public void MoreGames ()
 		{
 			Debug.Log (GlobalVariables.variableReference.betPerCard);
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.home_MoreGames, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.home_MoreGames, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			GameControllerScript.gameController.PlaySoundEffects(GameControllerScript.AudioEffect.SelectBtn);
 
 			if (Application.platform == RuntimePlatform.Android) {
@@ -45,7 +45,7 @@ namespace TitleScene
 
 		public void MenuScreen ()
 		{
-			MyFlurryScript.flurryReference.EventWithParmeters (GlobalVariables.variableReference.home_Play, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
+			MyFlurryScript.flurryReference.EventWithParameters (GlobalVariables.variableReference.home_Play, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			MyFlurryScript.flurryReference.EndAnyEvent (GlobalVariables.variableReference.homeScene, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			MyFlurryScript.flurryReference.BeginAnyEvent (GlobalVariables.variableReference.cardSelectionScene, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue);
 			GameControllerScript.gameController.PlaySoundEffects (GameControllerScript.AudioEffect.Play);
