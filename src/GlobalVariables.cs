@@ -174,42 +174,41 @@ public class GlobalVariables : MonoBehaviour {
 	
 	
 	public string CreateUserID()
-	{string a, b, c, d, e, g, h, i;
+	{string hours, minutes, seconds, smallNumber, largeNumber, firstLetters, secondLetters;
 
-	int lengthRandomAlpha, lengthRandomNumeric, numspot, alphaspot;
+	int firstLength, secondLength, firstStart, secondStart;
 
-	string charsNum = "acegikmoqsuwybdfhjlnprtvxz";
+	string letters = "acegikmoqsuwybdfhjlnprtvxz";
 
 	// Integer Random.Range excludes its max, so lengths are 2 to 4 and starts are 1 to 17, and a
 	// slice ends by index 21 inside the 26-letter string.
-	lengthRandomAlpha =Random.Range(2,5);
-	numspot 					= Random.Range (1,18);
-	g 										 = charsNum.Substring(numspot, lengthRandomAlpha);
+	firstLength =Random.Range(2,5);
+	firstStart 					= Random.Range (1,18);
+	firstLetters 										 = letters.Substring(firstStart, firstLength);
 
-	lengthRandomNumeric =Random.Range(2,5);
-	alphaspot 					= Random.Range (1,18);
-	h 						  = charsNum.Substring(alphaspot, lengthRandomNumeric);
+	secondLength =Random.Range(2,5);
+	secondStart 					= Random.Range (1,18);
+	secondLetters 						  = letters.Substring(secondStart, secondLength);
 
 
 	// Clock parts are not zero padded, so 9:05:07 adds "9", "5" and "7".
-	a 		= System.DateTime.Now.TimeOfDay.Hours.ToString();
-	b  		= System.DateTime.Now.TimeOfDay.Minutes.ToString();
-	c  		= System.DateTime.Now.TimeOfDay.Seconds.ToString();
-	d 		=(Random.Range(1, 100)).ToString();
-	e 		 = (Random.Range(500, 600)).ToString();
-	// For example, 14:05:09 with g "ik", d "42", e "517" and h "yb" gives "145ik429517yb".
-	i 	= a+b+g+d+c+e+h;
-	return i;
+	hours 		= System.DateTime.Now.TimeOfDay.Hours.ToString();
+	minutes  		= System.DateTime.Now.TimeOfDay.Minutes.ToString();
+	seconds  		= System.DateTime.Now.TimeOfDay.Seconds.ToString();
+	smallNumber 		=(Random.Range(1, 100)).ToString();
+	largeNumber 		 = (Random.Range(500, 600)).ToString();
+	// For example, 14:05:09 with firstLetters "ik", smallNumber "42", largeNumber "517" and
+	// secondLetters "yb" gives "145ik429517yb".
+	return hours+minutes+firstLetters+smallNumber+seconds+largeNumber+secondLetters;
 	}
 	
 	public string CreateSessionID()
 	{
-		string a, b, c, d;
+		string hours, smallNumber, largeNumber;
 		// The ID is a 1-99 number, then the hour, then a 500-599 number, so 42, 14 and 517 give
 		// "4214517".
-		c 		=(Random.Range(1, 100)).ToString();
-		d 		 = (Random.Range(500, 600)).ToString();
-		b  		= System.DateTime.Now.TimeOfDay.Hours.ToString();
-		a = c+b+d;
-		return a;}
+		smallNumber 		=(Random.Range(1, 100)).ToString();
+		largeNumber 		 = (Random.Range(500, 600)).ToString();
+		hours  		= System.DateTime.Now.TimeOfDay.Hours.ToString();
+		return smallNumber+hours+largeNumber;}
 }
