@@ -14,7 +14,7 @@ public class CoinAnimationDelayScript : MonoBehaviour
 	{
 		StartCoroutine (CoinRotate ());
 	}
-	void RepeateCoroutine()
+	void RepeatCoroutine()
 	{
 		StartCoroutine (CoinRotate ());
 	}
@@ -24,6 +24,6 @@ public class CoinAnimationDelayScript : MonoBehaviour
 	{
 		coinRotateAnimator.Play ("CoinRotateAnim");
 		yield return new WaitForSeconds (7);
-		RepeateCoroutine ();
+		RepeatCoroutine ();
 	}
 }//class..

@@ -207,8 +207,8 @@ public class DailyBonusScript : MonoBehaviour
 	void GetDaysPassed ()
 	{
 		if (isDailyBonusDispensed == true) {
-			TimeSpan resistTimeSpan = endDate.Subtract (System.DateTime.Now);
-			if (resistTimeSpan.TotalSeconds < 0) {
+			TimeSpan remainingTimeSpan = endDate.Subtract (System.DateTime.Now);
+			if (remainingTimeSpan.TotalSeconds < 0) {
 
 				if (System.DateTime.Today.Date == startDate.AddDays (1).Date) {
 					isDailyBonusDispensed = false;
@@ -269,7 +269,7 @@ public class DailyBonusScript : MonoBehaviour
 		case "Day1":
 			PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.daiyBonusDayCount, 1);
 			refForMainMenuScript.AddDailyBonusToFinalCoins (GlobalVariables.variableReference.day1Bonus);
-			ManagingTasksAfterBonusDispended ();
+			ManagingTasksAfterBonusDispensed ();
 			coinsDispensedAnimation [0].SetActive (true);
 			DayCount = 2;
 			PlayingBoxAnimations (DayCount);
@@ -285,7 +285,7 @@ public class DailyBonusScript : MonoBehaviour
         break;
 		case "Day2":
 			refForMainMenuScript.AddDailyBonusToFinalCoins (GlobalVariables.variableReference.day2Bonus);
-			ManagingTasksAfterBonusDispended ();
+			ManagingTasksAfterBonusDispensed ();
 			coinsDispensedAnimation [1].SetActive (true);
 			DayCount = 3;
 			PlayingBoxAnimations (DayCount);
@@ -302,7 +302,7 @@ public class DailyBonusScript : MonoBehaviour
 		case "Day3":
 			
 			refForMainMenuScript.AddDailyBonusToFinalCoins (GlobalVariables.variableReference.day3Bonus);
-			ManagingTasksAfterBonusDispended ();
+			ManagingTasksAfterBonusDispensed ();
 			coinsDispensedAnimation [2].SetActive (true);
 			DayCount = 4;
 			PlayingBoxAnimations (DayCount);
@@ -319,7 +319,7 @@ public class DailyBonusScript : MonoBehaviour
 		case "Day4":
 			PlayerPrefs.SetInt (PlayerPrefStats.playerPrefInstance.daiyBonusDayCount, 4);
 			refForMainMenuScript.AddDailyBonusToFinalCoins (GlobalVariables.variableReference.day4Bonus);
-			ManagingTasksAfterBonusDispended ();
+			ManagingTasksAfterBonusDispensed ();
 			coinsDispensedAnimation [3].SetActive (true);
 			DayCount = 5;
 			PlayingBoxAnimations (DayCount);
@@ -340,7 +340,7 @@ public class DailyBonusScript : MonoBehaviour
 			int Day5Bonus = SurpriseChest ();
 
 			refForMainMenuScript.AddDailyBonusToFinalCoins (Day5Bonus);
-			ManagingTasksAfterBonusDispended ();
+			ManagingTasksAfterBonusDispensed ();
 			coinsDispensedAnimation [4].GetComponent<Text> ().text = "+" + Day5Bonus.ToString ();
 			coinsDispensedAnimation [4].SetActive (false);
 			coinsDispensedAnimation [4].SetActive (true);
@@ -363,7 +363,7 @@ public class DailyBonusScript : MonoBehaviour
 		}
 	}
 	
-	void ManagingTasksAfterBonusDispended ()
+	void ManagingTasksAfterBonusDispensed ()
 	{
 		PlayerPrefs.DeleteKey ("DateInitialized_End");
 		PlayerPrefs.DeleteKey ("DateInitialized_Start");

@@ -26,14 +26,14 @@ public class GlitterAnimationScript : MonoBehaviour
 
 	int RandomNumGenerator()
 	{
-		int temp= Random.Range(0,3);
-		if(lastRandomNum == temp)
+		int randomIndex= Random.Range(0,3);
+		if(lastRandomNum == randomIndex)
 		{
 			return RandomNumGenerator();
 		}
 
-		lastRandomNum = temp;
-		currentRandomNum = temp;
-		return temp;
+		lastRandomNum = randomIndex;
+		currentRandomNum = randomIndex;
+		return randomIndex;
 	}
 }

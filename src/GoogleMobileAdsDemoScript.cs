@@ -298,12 +298,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         Debug.Log("HandleInterstitialLoaded Scene Name " + scene);
         if (scene == "MenuScene")
         {
-            GameObject tempObj_ = GameObject.Find("ReferenceObject");
-            if (tempObj_ != null)
+            GameObject referenceObject = GameObject.Find("ReferenceObject");
+            if (referenceObject != null)
             {
-                if (tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
+                if (referenceObject.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
                 {
-                    tempObj_.GetComponent<MenuScene.MainMenuScript>().RewardVideoLoadingAlertWindowClose();
+                    referenceObject.GetComponent<MenuScene.MainMenuScript>().RewardVideoLoadingAlertWindowClose();
                     this.ShowInterstitial();
                 }
             }
@@ -321,13 +321,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         Debug.Log("HandleInterstitialLoaded Scene Name " + scene);
         if (scene == "MenuScene")
         {
-            GameObject tempObj_ = GameObject.Find("ReferenceObject");
-            if (tempObj_ != null)
+            GameObject referenceObject = GameObject.Find("ReferenceObject");
+            if (referenceObject != null)
             {
-                if (tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
+                if (referenceObject.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
                 {
-                    tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked = false;
-                    tempObj_.GetComponent<MenuScene.MainMenuScript>().RewardVideoNotFoundAlertWindowStart();
+                    referenceObject.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked = false;
+                    referenceObject.GetComponent<MenuScene.MainMenuScript>().RewardVideoNotFoundAlertWindowStart();
                 }
             }
         }
@@ -352,13 +352,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         Debug.Log("HandleInterstitialLoaded Scene Name " + scene);
         if (scene == "MenuScene")
         {
-            GameObject tempObj_ = GameObject.Find("ReferenceObject");
-            if (tempObj_ != null)
+            GameObject referenceObject = GameObject.Find("ReferenceObject");
+            if (referenceObject != null)
             {
-                if (tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
+                if (referenceObject.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked)
                 {
-                    tempObj_.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked = false;
-                    tempObj_.GetComponent<MenuScene.MainMenuScript>().CoinEffectAnimation();
+                    referenceObject.GetComponent<MenuScene.MainMenuScript>().isPlayRewardVideoClicked = false;
+                    referenceObject.GetComponent<MenuScene.MainMenuScript>().CoinEffectAnimation();
                     MyFlurryScript.flurryReference.EventWithParameters(GlobalVariables.variableReference.coinsAdded, 3, GlobalVariables.variableReference.sessionID, GlobalVariables.variableReference.sessionIDValue, GlobalVariables.variableReference.userID, GlobalVariables.variableReference.userIDValue, GlobalVariables.variableReference.sessionCount, GlobalVariables.variableReference.sessionCountValue, null, null, null, null, null, null, null, null, null, null);
                 }
             }

@@ -9,7 +9,7 @@ public class PlayerPrefStats : MonoBehaviour
 {
 	public static PlayerPrefStats playerPrefInstance;
 
-	string _numberCallingGeneder;
+	string _numberCallingGender;
 
 	public string daiyBonusDayCount = "DaiyBonusDayCount";
 	public string betPerCardIndex = "BetPerCardIndex";
@@ -26,10 +26,10 @@ public class PlayerPrefStats : MonoBehaviour
 
 	void Start()
 	{
-		numberCallingGeneder = "Male";
+		numberCallingGender = "Male";
 	}
 
-	public string numberCallingGeneder{
+	public string numberCallingGender{
 		get{return PlayerPrefs.GetString ("VoiceGender");}
 		set{PlayerPrefs.SetString ("VoiceGender",value);}
 	}

@@ -100,7 +100,7 @@ namespace BingoMain{
 
 		public void PrintCards(){
 
-				numberOfCardsGenerated=numberOfCardsGenerated=numberOfCardsGenerated+1;
+				numberOfCardsGenerated=numberOfCardsGenerated+1;
 
 				GameObject callReceivingNum = GameObject.Find("BingoCard"+ suffixOfBingoCardInCardsClass);//To get the GameObject name for sending the created numbers
 				suffixOfBingoCardInCardsClass++;//to get the propper ofject name for sending the values in bingo card class

@@ -36,7 +36,7 @@ namespace GameScene
 
 		private int noOfTimesPlayed;
 
-		private MNUseExample mNuUseExampleScript;
+		private MNUseExample mnUseExampleScript;
 
 		private bool isNumOfWinCounted;
 
@@ -50,7 +50,7 @@ namespace GameScene
 
 
 			GameControllerScript.gameController.isWinningScreenEnabled = true;
-			mNuUseExampleScript = GameObject.Find("GameController").GetComponent<MNUseExample>();
+			mnUseExampleScript = GameObject.Find("GameController").GetComponent<MNUseExample>();
 
 			noOfTimesPlayed = PlayerPrefs.GetInt("noofTimesPlayed") + 1;
 			PlayerPrefs.SetInt("noofTimesPlayed" , noOfTimesPlayed);
@@ -170,7 +170,7 @@ namespace GameScene
 
             if (PlayerPrefs.GetInt("noofTimesPlayed") == 2)
             {
-                mNuUseExampleScript.RateUsFunction();
+                mnUseExampleScript.RateUsFunction();
             }
             if (PlayerPrefs.HasKey("RemindDate"))
             {
@@ -179,7 +179,7 @@ namespace GameScene
                 int days = difference.Days;
                 if (days >= 1)
                 {
-                    mNuUseExampleScript.RateUsFunction();
+                    mnUseExampleScript.RateUsFunction();
                 }
             }
             if (PlayerPrefs.HasKey("DeclinedDate"))
@@ -189,7 +189,7 @@ namespace GameScene
                 int days = difference.Days;
                 if (days >= 2)
                 {
-                    mNuUseExampleScript.RateUsFunction();
+                    mnUseExampleScript.RateUsFunction();
                 }
             }
         }
@@ -347,16 +347,16 @@ namespace GameScene
 			if (target > 1) {
 				target--;
 				Debug.Log ("RightSwipeMethod" + target);
-				float temp = 0f;
+				float containerX = 0f;
 				if (target == 1) {
-					temp = 0f;
+					containerX = 0f;
 				} else if (target == 2) {
-					temp = -480f;
+					containerX = -480f;
 				} else if (target == 3) {
-					temp = -960f;
+					containerX = -960f;
 				}
 
-				container.anchoredPosition = new Vector2 (temp, 0f);
+				container.anchoredPosition = new Vector2 (containerX, 0f);
 				if (!singlePage) {
 					UpdateSelectedDot (target);
 				}
@@ -368,16 +368,16 @@ namespace GameScene
 			if (target < maxtarget) {
 				target++;
 				Debug.Log ("LeftSwipeMethod" + target);
-				float temp = 0f;
+				float containerX = 0f;
 				if (target == 1) {
-					temp = 0f;
+					containerX = 0f;
 				} else if (target == 2) {
-					temp = -480f;
+					containerX = -480f;
 				} else if (target == 3) {
-					temp = -960f;
+					containerX = -960f;
 				}
 
-				container.anchoredPosition = new Vector2 (temp, 0f);
+				container.anchoredPosition = new Vector2 (containerX, 0f);
 				if (!singlePage) {
 					UpdateSelectedDot (target);
 				}

@@ -365,8 +365,8 @@ namespace General
 					}
 
 					else if (isInternetConnectionAlertEnabled) {
-						GameObject SignInObject= GameObject.Find ("InternetConnectionAlertWindow");
-						SignInObject.SetActive (false);
+						GameObject internetAlertObject= GameObject.Find ("InternetConnectionAlertWindow");
+						internetAlertObject.SetActive (false);
 						isInternetConnectionAlertEnabled = false;
 						isPaused = false;
 					}
@@ -374,15 +374,15 @@ namespace General
 
 					else 	if(isCoinAlertScreenEnabled)
 					{
-						GameObject rewardScreenObject = GameObject.Find ("CoinAlertScreen");
-						rewardScreenObject.SetActive (false);
+						GameObject coinAlertScreenObject = GameObject.Find ("CoinAlertScreen");
+						coinAlertScreenObject.SetActive (false);
 						isCoinAlertScreenEnabled = false;
 						isPaused = false;
 					}
 					else if(isRewardLoadingScreenEnabled)
 					{
-						GameObject rewardRewardLoadingScreenObject = GameObject.Find ("RewardVideoLoadingAlertScreen");
-						rewardRewardLoadingScreenObject.SetActive (false);
+						GameObject rewardLoadingScreenObject = GameObject.Find ("RewardVideoLoadingAlertScreen");
+						rewardLoadingScreenObject.SetActive (false);
 						isRewardLoadingScreenEnabled = false;
 					}
 					else if(isDailyBonusScreenEnabled)
@@ -629,7 +629,7 @@ namespace General
 		{
 			// Only the exact stored string Male selects the male clips; any other stored value
 			// plays the female set.
-			if (PlayerPrefStats.playerPrefInstance.numberCallingGeneder == "Male") 
+			if (PlayerPrefStats.playerPrefInstance.numberCallingGender == "Male") 
 			{
 				// Ball 1 maps to index 0 and ball 75 to index 74; a ball number of 0 or one past
 				// the array length throws IndexOutOfRangeException.
@@ -658,13 +658,13 @@ namespace General
 		{
 			// Any stored value other than Female, including Male, becomes Female, so each call
 			// alternates between the two.
-			if (PlayerPrefStats.playerPrefInstance.numberCallingGeneder == "Female") 
+			if (PlayerPrefStats.playerPrefInstance.numberCallingGender == "Female") 
 			{
-				PlayerPrefStats.playerPrefInstance.numberCallingGeneder = "Male";
+				PlayerPrefStats.playerPrefInstance.numberCallingGender = "Male";
 			}
 			else 
 			{
-				PlayerPrefStats.playerPrefInstance.numberCallingGeneder = "Female";
+				PlayerPrefStats.playerPrefInstance.numberCallingGender = "Female";
 			}
 		}
 		#endregion
